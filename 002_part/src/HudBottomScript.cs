@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// This class has no members or behaviour of its own.
+/// </summary>
+public class HudBottomScript : MonoBehaviour 
+{
+}

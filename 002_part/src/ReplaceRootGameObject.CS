@@ -1,0 +1,9 @@
+using UnityEngine;
+
+[AddComponentMenu("Scripts")]
+public class ReplaceRootGameObject : MonoBehaviour {
+
+    public GameObject prefabReplacement;
+
+    public string objectToBeReplaced = "MainPlayer";
+}
