@@ -126,7 +126,7 @@ public class TrackDataLoader : MonoBehaviour {
 
             float persBest = CarSetupData.getBestTrackLaptime(trackName);
 
-            if (persBest > 0)
+            if (persBest != float.PositiveInfinity)
             {
                 trackData.SetValue(HudGameTimer.getTimerString(persBest), 3);
             }

@@ -1,0 +1,91 @@
+using UnityEngine;
+
+/// <summary>
+/// The game's settings: language, speed unit, game mode, sound, music, steering and the pause
+/// flag, kept in statics and saved with PlayerPrefs.
+/// </summary>
+public static class GameDataScript
+{
+	public static string selectedLanguage = "english";
+	public static string selectedUnit = "kph";
+	public static string selectedGameMode = "freeDrive";
+	public static bool isSoundOn = true;
+	public static bool isGamePaused = false;
+
+	// Music is read before anything loads it (the settings button's Start), so it loads itself
+	// from the saved value on first use.
+	private static bool musicLoaded = false;
+	private static bool musicOn = true;
+
+	public static bool isMusicOn {
+		get {
+			if(!musicLoaded) {
+				musicOn = PlayerPrefs.GetInt("isMusicOn", 1) == 1;
+				musicLoaded = true;
+			}
+			return musicOn;
+		}
+		set {
+			musicOn = value;
+			musicLoaded = true;
+		}
+	}
+
+	public static string getSelectedlanguage() {
+		return PlayerPrefs.GetString("selectedLanguage", "english");
+	}
+
+	public static void setSelectedlanguage(string language) {
+		selectedLanguage = language;
+		PlayerPrefs.SetString("selectedLanguage", language);
+		SavePlayerPrefsCommit();
+	}
+
+	public static string getSelectedUnit() {
+		selectedUnit = PlayerPrefs.GetString("selectedUnit", "kph");
+		return selectedUnit;
+	}
+
+	public static void setSelectedUnit(string unit) {
+		selectedUnit = unit;
+		PlayerPrefs.SetString("selectedUnit", unit);
+		SavePlayerPrefsCommit();
+	}
+
+	public static bool getSoundsSetting() {
+		isSoundOn = PlayerPrefs.GetInt("isSoundOn", 1) == 1;
+		return isSoundOn;
+	}
+
+	// 0 turns sound off, 1 turns it on.
+	public static void setSoundsSetting(int value) {
+		isSoundOn = value == 1;
+		PlayerPrefs.SetInt("isSoundOn", value);
+		SavePlayerPrefsCommit();
+	}
+
+	public static void setMusicSetting(int value) {
+		isMusicOn = value == 1;
+		PlayerPrefs.SetInt("isMusicOn", value);
+		SavePlayerPrefsCommit();
+	}
+
+	// "button" or "tilt".
+	public static string getSteeringControl() {
+		return PlayerPrefs.GetString("steeringControl", "button");
+	}
+
+	public static void setSteeringControl(string control) {
+		PlayerPrefs.SetString("steeringControl", control);
+		SavePlayerPrefsCommit();
+	}
+
+	// Set only by a no-ads purchase; ads show until then.
+	public static bool getNoAdsFlag() {
+		return PlayerPrefs.GetInt("noAds", 0) == 1;
+	}
+
+	public static void SavePlayerPrefsCommit() {
+		PlayerPrefs.Save();
+	}
+}

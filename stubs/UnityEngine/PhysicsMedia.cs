@@ -1,0 +1,168 @@
+// Stand-in for the Unity engine (UnityEngine): the data physics, rendering, audio and animation would fill.
+// Nothing is simulated or drawn: the host sets the values and sends the physics messages itself.
+using System;
+
+namespace UnityEngine
+{
+	[Flags]
+	public enum RigidbodyConstraints
+	{
+		None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8,
+		FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64,
+		FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126
+	}
+
+	public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+
+	public struct JointSpring
+	{
+		public float spring, damper, targetPosition;
+	}
+
+	public struct ContactPoint
+	{
+		public Vector3 point, normal;
+		public ContactPoint(Vector3 point) { this.point = point; normal = Vector3.up; }
+	}
+
+	public class Rigidbody : Component
+	{
+		public Vector3 velocity, angularVelocity;
+		public float mass = 1f, drag, angularDrag = 0.05f;
+		public bool useGravity = true, isKinematic;
+		public RigidbodyConstraints constraints;
+		// The last force applied and where, kept for the host to read.
+		public Vector3 lastForce, lastForcePosition;
+
+		public void AddForceAtPosition(Vector3 force, Vector3 position) { lastForce = force; lastForcePosition = position; }
+		public void AddForce(Vector3 force) { lastForce = force; lastForcePosition = transform.position; }
+	}
+
+	public class Collider : Component
+	{
+		public bool enabled = true, isTrigger;
+
+		// The Rigidbody on this object or the nearest parent.
+		public Rigidbody attachedRigidbody
+		{
+			get
+			{
+				for (Transform t = transform; t != null; t = t.parent)
+				{
+					Rigidbody r = t.GetComponent<Rigidbody>();
+					if (r != null) return r;
+				}
+				return null;
+			}
+		}
+	}
+
+	public class BoxCollider : Collider { public Vector3 center, size = Vector3.one; }
+
+	public class WheelCollider : Collider
+	{
+		public float suspensionDistance = 0.3f, radius = 0.5f;
+		public JointSpring suspensionSpring;
+		public bool isGrounded { get; set; } = true;
+	}
+
+	// Built by the host for OnCollisionEnter / OnCollisionStay / OnCollisionExit.
+	public class Collision
+	{
+		GameObject other;
+		Rigidbody body;
+		public Collider collider;
+		public ContactPoint[] contacts = new ContactPoint[0];
+		public Vector3 relativeVelocity;
+
+		public Collision() { }
+		public Collision(Collider collider, Vector3 point)
+		{
+			this.collider = collider;
+			contacts = new[] { new ContactPoint(point) };
+		}
+		public Rigidbody rigidbody { get { return body ?? collider?.attachedRigidbody; } set { body = value; } }
+		public Transform transform { get { return gameObject?.transform; } }
+		// As in Unity: the object of the other rigidbody, else of the other collider.
+		public GameObject gameObject
+		{
+			get { return other ?? (rigidbody != null ? rigidbody.gameObject : collider?.gameObject); }
+			set { other = value; }
+		}
+	}
+
+	public class Renderer : Component
+	{
+		public bool enabled = true;
+		// Nothing is drawn: the bounds sit on the object.
+		public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
+	}
+
+	public class SpriteRenderer : Renderer
+	{
+		public Sprite sprite;
+		public Color color = Color.white;
+	}
+
+	public class MeshRenderer : Renderer { }
+
+	public class Sprite : Object
+	{
+		public Sprite() { }
+		public Sprite(string name) { this.name = name; }
+	}
+
+	public class Camera : Behaviour
+	{
+		public float fieldOfView = 60f;
+	}
+
+	public class AudioClip : Object
+	{
+		public AudioClip() { }
+		public AudioClip(string name) { this.name = name; }
+	}
+
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public bool loop;
+		public float volume = 1f;
+		public bool isPlaying { get; private set; }
+		// The clip last played with PlayOneShot, kept for the host to read.
+		public AudioClip lastOneShot;
+
+		public void Play() { isPlaying = clip != null; }
+		public void Pause() { isPlaying = false; }
+		public void Stop() { isPlaying = false; }
+		public void PlayOneShot(AudioClip clip) { lastOneShot = clip; }
+	}
+
+	public class AudioListener : Behaviour
+	{
+		public static bool pause;
+		public static float volume = 1f;
+	}
+
+	public class Animation : Behaviour
+	{
+		public WrapMode wrapMode;
+		public bool isPlaying { get; private set; }
+
+		public bool Play() { isPlaying = true; return true; }
+		public void Stop() { isPlaying = false; }
+	}
+
+	public class TerrainData : Object { }
+
+	public class Terrain : Behaviour
+	{
+		public TerrainData terrainData;
+	}
+
+	[AttributeUsage(AttributeTargets.Class)]
+	public class AddComponentMenu : Attribute
+	{
+		public AddComponentMenu(string menuName) { }
+	}
+}
