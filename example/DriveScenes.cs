@@ -28,7 +28,7 @@ public static class DriveScenes {
 
 	static void City()
 	{
-		Common(Vector3.zero, 0f);
+		Common(Vector3.zero);
 
 		// The road loop of the city; the car starts on the saved reset point (ResetPoint1 when none).
 		ResetPoints(new Vector3[] { Vector3.zero, new Vector3(0, 0, 150), new Vector3(150, 0, 150), new Vector3(150, 0, 0) },
@@ -124,7 +124,7 @@ public static class DriveScenes {
 	/// </summary>
 	static void Track(int track)
 	{
-		Common(new Vector3(0, 0, -10), 0f);
+		Common(new Vector3(0, 0, -10));
 
 		float length = trackLengths[track - 1];
 		Vector3[] points = new Vector3[trackResetPoints];
@@ -160,7 +160,7 @@ public static class DriveScenes {
 	/// notification, ads, achievement checks, a parked second car (ButtonNextCar) and two far and
 	/// one near object hidden by distance.
 	/// </summary>
-	static void Common(Vector3 start, float yaw)
+	static void Common(Vector3 start)
 	{
 		Kept();
 
@@ -168,7 +168,6 @@ public static class DriveScenes {
 		CarSetupInit init = Build.Comp<CarSetupInit>("CarSetupInit");
 		init.isGarageMode = false;
 		init.transform.position = start;
-		init.transform.rotation = Quaternion.Euler(0, yaw, 0);
 		init.circleFloor = Build.Obj("CircleFloor", init.gameObject);
 		Build.CarPrefabs(init);
 

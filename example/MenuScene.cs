@@ -74,14 +74,13 @@ public static class MenuScene {
 	}
 
 	/// <summary>The garage: CarSetupInit spawning the selected car on its turning holder, with every car prefab.</summary>
-	static CarSetupInit Garage()
+	static void Garage()
 	{
 		CarSetupInit init = Build.Comp<CarSetupInit>("CarSetupInit");
 		init.isGarageMode = true;
 		init.instantiateOnStart = true;
 		init.circleFloor = Build.Obj("CircleFloor", init.gameObject);
 		Build.CarPrefabs(init);
-		return init;
 	}
 
 	static MainUIEffects MainMenu(GameObject cam)

@@ -3,6 +3,6 @@ using UnityEngine;
 
 public class DetonatorForce : MonoBehaviour {
 
-	public float size = 10f;
-	public float radius = 10f;
+	public float size;
+	public float radius;
 }
