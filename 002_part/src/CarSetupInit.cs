@@ -341,7 +341,7 @@ public class CarSetupInit : MonoBehaviour {
 			float _suspensionDistance = WheelFL.suspensionDistance * 100;
 			
 			// Stops at 1 cm; the left wheel alone decides for both wheels of the axle.
-			if(_suspensionDistance <= 1)
+			if(Mathf.RoundToInt(_suspensionDistance) <= 1)
 			{
 				return _suspensionDistance;
 			}else{
@@ -355,7 +355,7 @@ public class CarSetupInit : MonoBehaviour {
 			
 			float _suspensionDistance = WheelRL.suspensionDistance * 100;
 			
-			if(_suspensionDistance <= 1)
+			if(Mathf.RoundToInt(_suspensionDistance) <= 1)
 			{
 				return _suspensionDistance;
 			}else{
@@ -668,7 +668,7 @@ public class CarSetupInit : MonoBehaviour {
 		}
 		
 		else{
-			if(Mathf.Abs(camberRearAngle) >= 45)
+			if(camberRearAngle >= 45)
 			{
 				return -camberRearAngle;
 			}else{

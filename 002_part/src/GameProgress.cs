@@ -17,7 +17,7 @@ public class GameProgress
 	private TimeSpan mPlayingTime = new TimeSpan(0);
 	
 	// time when game progress loaded
-	private DateTime mLoadedTime;
+	private DateTime mLoadedTime = DateTime.Now;
 	
 	// dirty (not saved)
 	private bool mDirty = false;

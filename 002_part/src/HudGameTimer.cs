@@ -112,6 +112,8 @@ public class HudGameTimer : MonoBehaviour
 	/// </summary>
 	public static string getTimerString(float timerSec)
 	{
+		// Rounded to tenths first, so 59.96 s shows "01:00.0", not "00:60.0".
+		timerSec = Mathf.RoundToInt(timerSec * 10) / 10f;
 		int mins = (int)(timerSec/60);
 
 		float remainSec = ((timerSec/60)-mins)*60;

@@ -1,0 +1,301 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Jobs 13 to 22: the drive scenes, MainCity and Track_1 to Track_4.</summary>
+public class DriveJobsTests : GameTest
+{
+	// A drive as the menu leaves it (mode, place and car chosen and saved), then the level loads
+	// and its start plays out: the pause panel slides off, CarMain takes the car, controls show.
+	// In the city the car appears inside ResetPoint1 and the physics tells the trigger.
+	static CarControl Drive(string level, string car = "Car_Peugeot_207")
+	{
+		GameDataScript.selectedGameMode = level == "MainCity" ? "freeDrive" : "trackday";
+		CarSetupData.selectedTrack = level;
+		CarSetupData.selectedCar = car;
+		CarSetupData.saveLastSelectedCar();
+		Run("load " + level, "wait 5");
+		if (level == "MainCity")
+			Run("enter ResetPoint1", "leave ResetPoint1");
+		return Commands.Car();
+	}
+
+	// The car comes up to a trigger from behind it (or from ahead when wrongWay) and passes it.
+	static void Pass(string trigger, bool wrongWay = false)
+	{
+		Transform t = Find(trigger).transform;
+		Commands.Car().transform.position = t.position + t.forward * (wrongWay ? 8 : -8);
+		Run("enter " + trigger, "leave " + trigger);
+	}
+
+	// Track_1's reset points 2 to 8 in order (but skip), wait seconds apart.
+	static void Points(int wait, int skip = 0)
+	{
+		for (int i = 2; i <= 8; i++)
+			if (i != skip)
+			{
+				Run("wait " + wait);
+				Pass("ResetPoint" + i);
+			}
+	}
+
+	[Fact]
+	public void Job13_SpawnsSavedCarAndSetupAtResetPointThenStarts()
+	{
+		Restart();
+		CarSetupData.saveCarSettings("Car_Porsche911_WHITE", "0.2,40000,600,-3,0.25,45000,700,2,0.5");
+		CarSetupData.saveLastResetPoint(new Vector3(150, 0, 150));
+		CarSetupData.saveLastResetRotation(180);
+		CarSetupData.saveCarCamera(1);
+		Run("wait 14", "tap button_FreeDrive", "wait 3", "tap Car_Porsche911_WHITE", "tap button_Start", "wait 2");
+		Assert.True(Find("LoadingScreen/Panel").activeInHierarchy);
+		Assert.False(Find("ScreenControls").activeSelf);
+
+		Run("wait 4");
+		CarControl car = Get<CarMain>("MAIN").getSelectedCar();
+		Assert.Same(Get<CarSetupInit>("CarSetupInit").carControl, car);
+		Assert.Equal("Car_Porsche911_WHITE", car.name);
+		Assert.Equal(new Vector3(150, 0.1f, 150), car.transform.position);
+		Assert.Equal(180, car.transform.eulerAngles.y, 1);
+		Assert.Equal(0.2f, car.WheelFL.suspensionDistance, 3);
+		Assert.Equal(45000, car.WheelRR.suspensionSpring.spring);
+		Assert.Equal(2, car.WheelRR.transform.localEulerAngles.z, 1);
+		CamSmoothFollow cam = Get<CamSmoothFollow>("Main Camera");
+		Assert.Equal(4.5f, cam.distance);
+		Assert.False(cam.followVelocity);
+		Assert.False(Find("LoadingScreen/Panel").activeSelf);
+		Assert.True(Find("ScreenControls").activeSelf && Find("A_HUDmain").activeSelf && Find("topHUD").activeSelf);
+		AudioSource music = Get<AudioSource>("MusicManager");
+		Assert.True(music.isPlaying);
+		Assert.Equal("city music", music.clip.name);
+	}
+
+	[Fact]
+	public void Job14_HudShowsSpeedGearRevsDriveTypeAndMileage()
+	{
+		GameDataScript.setSelectedUnit("mph");
+		CarSetupData.saveCarMiles("Car_Porsche911_WHITE", 10);
+		CarControl car = Drive("MainCity", "Car_Porsche911_WHITE");
+		car.GetComponent<CarSound>().engineRPM = 3500;
+		Run("drive 0 0 10 0 0.1 1000", "wait 0.1");
+
+		Assert.Equal("29", Text("Speed"));
+		Assert.Equal("MPH", Text("SpeedUnit"));
+		Assert.Equal("1", Text("Gear"));
+		Assert.Equal("7000", Text("MaxRPM"));
+		Assert.Equal(1.65f, Get<WhiteCat.PathDriver>("RpmMark").location, 3);
+		Assert.Equal("RWD", Text("CarType"));
+		Assert.Equal(11.3f, CarSetupData.carTotalMiles, 2);
+		Assert.Equal("7mi", Text("Range"));
+	}
+
+	[Fact]
+	public void Job15_ControlsTurnZonesTiltAndKeysIntoCarInputs()
+	{
+		GameDataScript.setSteeringControl("tilt");
+		CarControl car = Drive("MainCity");
+		Run("tilt 0.5", "press gas", "wait 0.5");
+		Assert.Equal(0.5f, car.steerInput);
+		Assert.Equal(1, car.motorInput);
+		Assert.Equal(1, car.gearInput);
+		Assert.True(car.brakeForceFactor > 1.3f);
+		Run("release gas", "press brake", "press hbrake", "wait 0.1");
+		Assert.Equal(-1, car.gearInput);
+		Assert.Equal(1, car.motorInput);
+		Assert.Equal(1, car.handbrakeInput);
+		Run("release brake", "release hbrake", "drive 0 0 40", "press brake", "wait 0.1");
+		Assert.Equal(1, car.gearInput);
+		Assert.Equal(1, car.brakeInput);
+		Assert.Equal(1, car.brakeForceFactor);
+
+		Get<CarScreenControls>("ScreenControls").screenControlsEnabled = false;
+		Run("axis Horizontal -1", "axis Vertical 1", "wait 0.5");
+		Assert.True(car.steerInput < -0.9f);
+		Assert.Equal(1, car.motorInput);
+		Assert.Equal(0, car.brakeInput);
+	}
+
+	[Fact]
+	public void Job16_DriveButtonsCycleCameraSwitchTcCarAndReset()
+	{
+		CarControl car = Drive("MainCity");
+		CamSmoothFollow cam = Get<CamSmoothFollow>("Main Camera");
+		Run("tap button_Camera");
+		Assert.Equal(4.5f, cam.distance);
+		Assert.Equal(1, CarSetupData.getCarCamera());
+		Run("tap button_Camera");
+		Assert.True(Get<CamFixTo>("Main Camera").enabled && !cam.enabled);
+		Run("tap button_Camera");
+		Assert.True(cam.enabled && cam.followVelocity);
+		Assert.Equal(0, CarSetupData.getCarCamera());
+
+		Run("tap button_TC");
+		Assert.Equal("TC OFF", Text("button_TC"));
+		Assert.False(car.GetComponent<CarSettings>().tc || car.GetComponent<CarSettings>().esp);
+
+		Pass("ResetPoint3");
+		Run("drive 5 0 5 400 0 400", "tap button_ResetCar");
+		Assert.Equal(Find("ResetPoint3").transform.position + Vector3.up, car.transform.position);
+		Assert.Equal(Vector3.zero, car.rigidbody.velocity);
+
+		Run("tap button_NextCar");
+		Assert.Equal("ParkedCar", Commands.Car().name);
+	}
+
+	[Fact]
+	public void Job17_PauseSavesResumesRestartsAndQuits()
+	{
+		Drive("MainCity");
+		Pass("ResetPoint2");
+		Run("drive 0 0 10 0 0 500", "hit Box_Red_1", "tap button_Pause", "wait 2", "ads");
+		Assert.Equal(0, Time.timeScale);
+		Assert.True(GameDataScript.isGamePaused && Find("button_Play").activeInHierarchy);
+		Assert.False(Find("ScreenControls").activeSelf);
+		Assert.True(Said("[ads] rectangleView shown"));
+
+		Run("tap button_Play", "wait 2", "ads");
+		Assert.Equal(1, Time.timeScale);
+		Assert.True(Find("ScreenControls").activeSelf && !GameDataScript.isGamePaused);
+		Assert.True(Said("[ads] rectangleView hidden"));
+
+		Run("tap button_Pause", "wait 2", "tap button_Restart", "wait 7");
+		Assert.Equal(2, Host.Said.Count(s => s == "[level] MainCity"));
+		Assert.Equal(new Vector3(0, 0.1f, 150), Commands.Car().transform.position);
+		Run("enter ResetPoint2", "leave ResetPoint2", "tap button_Pause", "wait 2", "tap button_Quit", "wait 2");
+		Assert.True(Said("[level] MainScene"));
+
+		Restart();
+		Assert.Equal(new Vector3(0, 0, 150), CarSetupData.getLastResetPoint());
+		Assert.Equal(1, CarSetupData.getTotalBoxes("Red"));
+		Assert.InRange(CarSetupData.getCarMiles("Car_Peugeot_207"), 0.6f, 0.7f);
+	}
+
+	[Fact]
+	public void Job18_LapTimingSavesBestLapCatchesCutsAndWrongWay()
+	{
+		Drive("Track_1");
+		Pass("ResetPoint1", true);
+		Assert.Equal("-wrong way-", Text("NotificationText"));
+
+		Pass("TimerTrigger");
+		Points(7);
+		Pass("TimerTrigger");
+		float best = CarSetupData.getTrackLapTime("Car_Peugeot_207", "Track_1");
+		Assert.InRange(best, 49, 51);
+		Assert.Equal(HudGameTimer.getTimerString(best), Text("LapTimeBest"));
+		Assert.Equal("new personal best", Text("NotificationText"));
+		Assert.True(Said("[achievement] ach_first_lap_Track_1"));
+		Assert.True(Said("[score] lb_laptime_Track_1 " + Mathf.RoundToInt(best * 1000)));
+
+		Points(1, 4);
+		Assert.Equal("cut detected lap will not count", Text("NotificationText"));
+		Pass("TimerTrigger");
+		Assert.Equal(best, CarSetupData.getTrackLapTime("Car_Peugeot_207", "Track_1"));
+
+		CarSetupData.saveTrackLapTime("Car_FordFiestaRS", "Track_4", 90);
+		Drive("Track_4");
+		Assert.True(Said("[achievement] ach_first_lap_Track_4"));
+	}
+
+	[Fact]
+	public void Job19_BoxesBreakAndStayTakenBreakablesPushAndExplode()
+	{
+		CarControl car = Drive("MainCity");
+		Run("drive 0 0 10", "hit Box_Yellow_3");
+		GameObject box = Find("Box_Yellow_3");
+		Assert.False(box.renderer.enabled || box.collider.enabled);
+		Assert.NotNull(Host.FindAny("BoxDebris(Clone)"));
+		Assert.True(CarSetupData.getBoxTaken("Yellow", 3));
+		Run("wait 1.1");
+		Assert.Null(Host.FindAny("Box_Yellow_3"));
+
+		Run("hit Barrel_1");
+		Assert.False(Find("Barrel_1").collider.enabled);
+		Assert.NotNull(Host.FindAny("BarrelDebris(Clone)"));
+		Assert.Equal(-car.rigidbody.mass * 100, car.rigidbody.lastForce.z);
+		Run("hit Mine_1");
+		Assert.Equal(car.rigidbody.mass * 100, car.rigidbody.lastForce.y);
+		Assert.Equal(20, Get<DetonatorForce>("Explosion(Clone)").radius);
+
+		Run("tap button_Pause");
+		Host.Reset();
+		Drive("MainCity");
+		Assert.False(Find("Box_Yellow_3").activeSelf);
+		Assert.True(Find("Box_Yellow_4").activeSelf);
+		Assert.Equal(1, CarSetupData.getTotalBoxes("Yellow"));
+	}
+
+	[Fact]
+	public void Job20_AchievementsForCarsMileageAndHighestJump()
+	{
+		CarSetupData.saveCarMiles("Car_Peugeot_207", 14999.9f);
+		CarControl car = Drive("MainCity");
+		Run("drive 0 0 10 0 0 200");
+		for (int i = 1; i <= 20; i++)
+			Run("hit Box_Yellow_" + i);
+		for (int i = 1; i <= 5; i++)
+			Run("hit Box_Blue_" + i);
+		Run("tap button_Pause", "wait 4");
+		Assert.True(Said("[achievement] ach_unlock_Car_FordFiestaRS"));
+		Assert.False(Said("[achievement] ach_unlock_Car_MitsubishiEvo"));
+		Assert.True(Said("[achievement] ach_milage_10000km"));
+		Assert.True(Said("[achievement] ach_15k_milage_Car_Peugeot_207"));
+
+		car.jumpYDistance = 3.5f;
+		Run("wait 0.1");
+		car.jumpYDistance = 2f;
+		Run("wait 0.1");
+		Assert.Equal(3.5f, CarSetupData.getCarHighJump());
+		Assert.Equal(1, Host.Said.Count(s => s.StartsWith("[score] lb_highest_jump")));
+		Assert.True(Said("[score] lb_highest_jump 350"));
+	}
+
+	[Fact]
+	public void Job21_TrafficRunsItsPathsStopsOnHitAndRestarts()
+	{
+		Drive("MainCity");
+		AI_Car car1 = Get<AI_Car>("AI_Car_1"), car2 = Get<AI_Car>("AI_Car_2"), car3 = Find("AI_Car_3").GetComponent<AI_Car>();
+		Vector3 before = car1.transform.position;
+		float location = car2.carDriver.location;
+		Run("wait 1");
+		Assert.True(car1.isRunning);
+		Assert.NotEqual(before, car1.transform.position);
+		Assert.Equal(location + 10, car2.carDriver.location, 1);
+
+		Run("hit AI_Car_1");
+		Assert.False(car1.isRunning);
+		Assert.Equal("horn", car1.audio.lastOneShot.name);
+		before = car1.transform.position;
+		Run("wait 4.5");
+		Assert.Equal(before, car1.transform.position);
+		Run("wait 1");
+		Assert.True(car1.isRunning);
+
+		Run("hit Trailer");
+		Assert.False(car1.isRunning);
+
+		Run("wait 30");
+		Assert.False(car2.isRunning);
+		Run("enter PathChange_1 AI_Car_2");
+		Assert.Equal("Path_1", car2.carDriver.path.name);
+		Assert.True(car2.isRunning);
+
+		Assert.False(car3.gameObject.activeSelf);
+		Run("enter AddCar_1 AI_Car_1", "wait 1");
+		Assert.True(car3.gameObject.activeSelf && car3.isRunning);
+		Assert.Equal("Path_3", car3.carDriver.path.name);
+	}
+
+	[Fact]
+	public void Job22_FarObjectsHiddenNearOnesShown()
+	{
+		Drive("MainCity");
+		Assert.True(Find("Building_1").renderer.enabled);
+		Assert.False(Find("Building_2").renderer.enabled || Find("Building_2").collider.enabled);
+		Assert.False(Find("Tree_1").renderer.enabled);
+		Run("drive 0 0 0 -900 0 0", "wait 0.1");
+		Assert.True(Find("Tree_1").renderer.enabled && Find("Tree_2").renderer.enabled);
+		Assert.True(Find("Trees_1").collider.enabled);
+		Assert.False(Find("Building_1").renderer.enabled);
+	}
+}

@@ -1,0 +1,251 @@
+using System;
+using System.Globalization;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The rules the jobs rest on, related cases grouped.</summary>
+public class RulesTests : GameTest
+{
+	static readonly string[] susPanels = { "panelSusHeight", "panelSusSpring", "panelSusDamping", "panelSusCamber" };
+
+	[Fact]
+	public void SetupValuesStayWithinBoundsOnTheChosenAxle()
+	{
+		Host.Start("CarSetupScene");
+		Run("wait 1");
+		float[] max = { 30, 85, 95, 45 }, min = { 1, 7, 0, -45 }, prefab = { 15, 35, 50, 0 };
+		Run("tap button_Rear");
+		Assert.Equal(max, Push("Increase", 100));
+		Run("tap button_Front");
+		Assert.Equal(prefab, Values());
+		Assert.Equal(min, Push("Decrease", 100));
+		Run("tap button_Rear");
+		Assert.Equal(max, Values());
+		Assert.Equal(min, Push("Decrease", 100));
+		Run("tap button_Front");
+		Assert.Equal(min, Values());
+		Assert.Equal(max, Push("Increase", 100));
+	}
+
+	[Fact]
+	public void SetupStringAndSettingsSurviveASaveAndAFreshStart()
+	{
+		// Each setting is written at once: it survives a fresh start right after it is set.
+		foreach(Action set in new Action[] { () => GameDataScript.setSelectedUnit("mph"), () => GameDataScript.setSelectedlanguage("russian"),
+			() => GameDataScript.setSoundsSetting(0), () => GameDataScript.setMusicSetting(0), () => GameDataScript.setSteeringControl("tilt") }) {
+			set();
+			Host.Reset();
+		}
+		Assert.Equal(new object[] { "mph", "russian", false, false, "tilt" }, new object[] { GameDataScript.getSelectedUnit(),
+			GameDataScript.getSelectedlanguage(), GameDataScript.getSoundsSetting(), GameDataScript.isMusicOn, GameDataScript.getSteeringControl() });
+
+		Host.Start("CarSetupScene");
+		Run("wait 1");
+		Push("Increase", 3);
+		Push("Increase", 1, "panelSusCamber");
+		Run("tap button_Rear");
+		Push("Decrease", 5);
+		Push("Increase", 7, "panelSusCamber");
+		Run("scroll panelGearRatios 0.95", "tap button_Save");
+
+		// Front distance, spring, damper, camber, the same for the rear, the gear ratio; a camber
+		// shown as +n turns the wheel to 360 - n and is stored as -n.
+		string[] saved = CarSetupData.getCarSettings("Car_Peugeot_207").Split(',');
+		Assert.Equal(9, saved.Length);
+		Assert.Equal(new[] { 0.18f, 38000, 650, -4, 0.1f, 30000, 250, -2, 0.9f }, Array.ConvertAll(saved, s => (float)Math.Round(float.Parse(s), 2)));
+
+		PlayerPrefs.Save();
+		Host.Reset();
+		Host.Start("CarSetupScene");
+		Run("wait 1");
+		Assert.Equal(new float[] { 18, 38, 65, 4 }, Values());
+		Run("tap button_Rear");
+		Assert.Equal(new float[] { 10, 30, 25, 2 }, Values());
+		Assert.Equal(0.9f, Get<tk2dUIScrollbar>("panelGearRatios").Value);
+	}
+
+	[Fact]
+	public void EachKindOfCarUnlocksOnItsOwnCondition()
+	{
+		Assert.False(CarSetupData.getLockedCar("Car_Peugeot_207"));
+		Assert.False(CarSetupData.getLockedCar("Car_Porsche911_WHITE"));
+
+		// Car_FordFiestaRS: 20 yellow and 5 blue boxes, counted once stored and once each.
+		Boxes("Yellow", 20);
+		Boxes("Blue", 4);
+		CarSetupData.setBoxTaken("Blue", 4);
+		CarSetupData.setBoxTaken("Blue", 5);
+		Assert.True(CarSetupData.getBoxTaken("Blue", 5));
+		Assert.True(CarSetupData.getLockedCar("Car_FordFiestaRS"));
+		CarSetupData.setAllBoxCollected();
+		Assert.False(CarSetupData.getLockedCar("Car_FordFiestaRS"));
+		Assert.True(CarSetupData.getLockedCar("Car_MitsubishiEvo"));
+
+		// Car_yBajaBeetle: 25 green and 20 orange; the other colours do not count.
+		Boxes("Yellow", 100);
+		Boxes("Blue", 100);
+		Boxes("Red", 100);
+		Boxes("Green", 25);
+		Boxes("Orange", 19);
+		Assert.False(CarSetupData.getLockedCar("Car_F1_REDDULL"));
+		Assert.True(CarSetupData.getLockedCar("Car_yBajaBeetle"));
+		Boxes("Orange", 20);
+		Assert.False(CarSetupData.getLockedCar("Car_yBajaBeetle"));
+		Assert.True(CarSetupData.getLockedCar("Car_yHummer1"));
+
+		// Car_xEtype: 3000 km in Car_Peugeot_207 and in Car_AstonRapide; boxes do not count.
+		CarSetupData.saveCarMiles("Car_Peugeot_207", 3000);
+		CarSetupData.saveCarMiles("Car_AstonRapide", 2999.4f);
+		Assert.True(CarSetupData.getLockedCar("Car_xEtype"));
+
+		// The Twitter car opens only by its unlock, whatever the boxes.
+		Assert.True(CarSetupData.getLockedCar("Car_Camaro"));
+		CarSetupData.unlockCar("Car_Camaro");
+
+		PlayerPrefs.Save();
+		Host.Reset();
+		Assert.Equal(new object[] { 20, 100, true, false, 2999.4f }, new object[] { CarSetupData.getTotalBoxes("Orange"),
+			CarSetupData.getTotalBoxes("Blue"), CarSetupData.getBoxTaken("Green", 25), CarSetupData.getBoxTaken("Green", 26), CarSetupData.getCarMiles("Car_AstonRapide") });
+		Assert.False(CarSetupData.getLockedCar("Car_Camaro"));
+		Assert.True(CarSetupData.getLockedCar("Car_xEtype"));
+		CarSetupData.saveCarMiles("Car_AstonRapide", 3000);
+		Assert.False(CarSetupData.getLockedCar("Car_xEtype"));
+		Assert.True(CarSetupData.getLockedCar("Car_xGT40"));
+		CarSetupData.saveCarMiles("Car_Peugeot_207", 2000);
+		Assert.True(CarSetupData.getLockedCar("Car_xEtype"));
+	}
+
+	// Takes and stores the boxes 1 to n of a colour, as a drive paused after breaking them.
+	static void Boxes(string colour, int n)
+	{
+		for(int i = 1; i <= n; i++)
+			CarSetupData.setBoxTaken(colour, i);
+		CarSetupData.setAllBoxCollected();
+	}
+
+	[Fact]
+	public void LapTimingDropsCutLapsAndWrongWayPointsAndKeepsTheFastestLap()
+	{
+		Host.Start("Track_1");
+		Run("wait 2");
+		Pass("TimerTrigger", 0);
+		Lap(1, "ResetPoint4");
+		Assert.Equal("cut detected lap will not count", Text("NotificationText"));
+		Assert.Equal("--:--.-", Text("LapTimeBest"));
+		Assert.Equal(float.PositiveInfinity, CarSetupData.getTrackLapTime("Car_Peugeot_207", "Track_1"));
+
+		Lap(7, null);
+		float first = CarSetupData.getTrackLapTime("Car_Peugeot_207", "Track_1");
+		Assert.InRange(first, 49, 51);
+		Assert.Equal("new personal best", Text("NotificationText"));
+
+		// Entered from ahead, a point only tells the wrong way.
+		Pass("ResetPoint2", 5);
+		Pass("ResetPoint3", 0, true);
+		Assert.Equal("-wrong way-", Text("NotificationText"));
+		Assert.False(Get<ResetPointManager>("ResetPoint3").isTriggered);
+		Assert.Same(Find("ResetPoint2").transform, ResetPointManager.resetTransform);
+		Lap(5, "ResetPoint2");
+		float faster = CarSetupData.getTrackLapTime("Car_Peugeot_207", "Track_1");
+		Assert.InRange(faster, 34, 36);
+		Assert.Equal(HudGameTimer.getTimerString(faster), Text("LapTimeBest"));
+
+		Lap(6, null);
+		Assert.Equal(faster, CarSetupData.getTrackLapTime("Car_Peugeot_207", "Track_1"));
+		Assert.Equal(HudGameTimer.getTimerString(faster), Text("LapTimeBest"));
+	}
+
+	// One lap on from the start line: every reset point but skip, then the line again.
+	static void Lap(float secondsPerPoint, string skip)
+	{
+		for(int i = 2; i <= 8; i++)
+			if("ResetPoint" + i != skip)
+				Pass("ResetPoint" + i, secondsPerPoint);
+		Pass("TimerTrigger", 0);
+	}
+
+	// After the wait, the car drives into the trigger from 2 m behind it (or ahead of it) and out.
+	static void Pass(string trigger, float wait, bool fromAhead = false)
+	{
+		Transform t = Find(trigger).transform;
+		Vector3 at = t.position + t.forward * (fromAhead ? 2 : -2);
+		Run("wait " + wait.ToString(CultureInfo.InvariantCulture),
+			string.Format(CultureInfo.InvariantCulture, "drive 0 0 0 {0} {1} {2}", at.x, at.y, at.z), "enter " + trigger, "leave " + trigger);
+	}
+
+	[Fact]
+	public void LapTimesShowAsMinutesSecondsAndTenthsWithTheBestOfAllCars()
+	{
+		Assert.Equal(new[] { "00:00.0", "00:09.0", "01:00.0", "01:15.3", "10:00.5" },
+			Array.ConvertAll(new[] { 0f, 9.04f, 59.96f, 75.3f, 600.5f }, HudGameTimer.getTimerString));
+
+		CarSetupData.saveTrackLapTime("Car_Camaro", "Track_1", 80.2f);
+		CarSetupData.saveTrackLapTime("Car_yVantage77", "Track_1", 75.3f);
+		CarSetupData.saveTrackLapTime("Car_yHummer1", "Track_1", 91f);
+		PlayerPrefs.Save();
+		Restart();
+		Assert.Equal(80.2f, CarSetupData.getTrackLapTime("Car_Camaro", "Track_1"));
+		Assert.Equal(75.3f, CarSetupData.getBestTrackLaptime("Track_1"));
+		TrackDataLoader loader = Get<TrackDataLoader>("TrackDataLoader");
+		Assert.Equal("01:15.3", loader.GetTrackData("Track_1")[3]);
+		Assert.Equal("--:--.-", loader.GetTrackData("Track_2")[3]);
+	}
+
+	[Fact]
+	public void GameProgressParsesItsVersionsAndMergesTheLargerValues()
+	{
+		Assert.Equal(new[] { "GPv3:0:0", "GPv3:120:0", "GPv3:120:90", "GPv3:120:0" }, Array.ConvertAll(
+			new[] { "saved:120:90000", "GPv2:120:90000", "GPv3:120:4:7:90000", "GPv3:120:-90000" }, s => CallsTests.Progress(GameProgress.FromString(s))));
+
+		GameProgress progress = GameProgress.FromString("GPv3:200:30000");
+		progress.MergeWith(GameProgress.FromString("GPv3:100:90000"));
+		Assert.Equal("GPv3:200:90", CallsTests.Progress(progress));
+		progress.MergeWith(GameProgress.FromString("GPv3:300:10000"));
+		Assert.Equal("GPv3:300:90", CallsTests.Progress(progress));
+	}
+
+	[Fact]
+	public void ControlsChooseTheGearAndSoftenBrakingAtLowSpeed()
+	{
+		Host.Start("Track_1");
+		Run("wait 5");
+		CarControl car = Commands.Car();
+		Run("press brake", "drive 0 0 10", "wait 0.1");
+		Assert.Equal(new float[] { 1, 0, 1 }, Inputs(car));
+		Run("drive 0 0 0", "wait 0.1");
+		Assert.Equal(new float[] { -1, 1, 0 }, Inputs(car));
+		Run("release brake", "press gas", "drive 0 0 -3", "wait 0.1");
+		Assert.Equal(new float[] { 1, 1, 0 }, Inputs(car));
+		Run("release gas", "drive 0 0 0", "wait 0.1");
+		Assert.Equal(new float[] { 0, 0, 0 }, Inputs(car));
+
+		// Below about 30 m/s the brake force drifts to 3 times, 1.9 with the handbrake on.
+		Run("drive 0 0 20", "wait 3");
+		Assert.InRange(car.brakeForceFactor, 2.8f, 3f);
+		Run("press hbrake", "wait 5");
+		Assert.InRange(car.brakeForceFactor, 1.9f, 2f);
+		Run("drive 0 0 31", "wait 0.1");
+		Assert.Equal(1f, car.brakeForceFactor);
+	}
+
+	// The gear, throttle and brake the controls give the car.
+	static float[] Inputs(CarControl car)
+	{
+		return new[] { car.gearInput, car.motorInput, car.brakeInput };
+	}
+
+	// Taps button_Increase or button_Decrease of each tuning panel (or of those given) n times; the values shown.
+	static float[] Push(string way, int n, params string[] panels)
+	{
+		foreach(string panel in panels.Length > 0 ? panels : susPanels)
+			for(int i = 0; i < n; i++)
+				Run("tap " + panel + "/button_" + way);
+		return Values();
+	}
+
+	// The four values the setup screen shows (a "-0" reads as 0).
+	static float[] Values()
+	{
+		return Array.ConvertAll(susPanels, p => float.Parse(Text(p + "/Value")));
+	}
+}
