@@ -20,25 +20,6 @@ public class DriveJobsTests : GameTest
 		return Commands.Car();
 	}
 
-	// The car comes up to a trigger from behind it (or from ahead when wrongWay) and passes it.
-	static void Pass(string trigger, bool wrongWay = false)
-	{
-		Transform t = Find(trigger).transform;
-		Commands.Car().transform.position = t.position + t.forward * (wrongWay ? 8 : -8);
-		Run("enter " + trigger, "leave " + trigger);
-	}
-
-	// Track_1's reset points 2 to 8 in order (but skip), wait seconds apart.
-	static void Points(int wait, int skip = 0)
-	{
-		for (int i = 2; i <= 8; i++)
-			if (i != skip)
-			{
-				Run("wait " + wait);
-				Pass("ResetPoint" + i);
-			}
-	}
-
 	[Fact]
 	public void Job13_SpawnsSavedCarAndSetupAtResetPointThenStarts()
 	{
@@ -174,12 +155,11 @@ public class DriveJobsTests : GameTest
 	public void Job18_LapTimingSavesBestLapCatchesCutsAndWrongWay()
 	{
 		Drive("Track_1");
-		Pass("ResetPoint1", true);
+		Pass("ResetPoint1", 0, true);
 		Assert.Equal("-wrong way-", Text("NotificationText"));
 
 		Pass("TimerTrigger");
-		Points(7);
-		Pass("TimerTrigger");
+		Lap(7);
 		float best = CarSetupData.getTrackLapTime("Car_Peugeot_207", "Track_1");
 		Assert.InRange(best, 49, 51);
 		Assert.Equal(HudGameTimer.getTimerString(best), Text("LapTimeBest"));
@@ -187,9 +167,8 @@ public class DriveJobsTests : GameTest
 		Assert.True(Said("[achievement] ach_first_lap_Track_1"));
 		Assert.True(Said("[score] lb_laptime_Track_1 " + Mathf.RoundToInt(best * 1000)));
 
-		Points(1, 4);
+		Lap(1, 4);
 		Assert.Equal("cut detected lap will not count", Text("NotificationText"));
-		Pass("TimerTrigger");
 		Assert.Equal(best, CarSetupData.getTrackLapTime("Car_Peugeot_207", "Track_1"));
 
 		CarSetupData.saveTrackLapTime("Car_FordFiestaRS", "Track_4", 90);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -67,6 +68,25 @@ public abstract class GameTest : IDisposable
 	protected static string Text(string path)
 	{
 		return Get<tk2dTextMesh>(path).text;
+	}
+
+	/// <summary>After wait seconds the car comes up to a trigger from 2 m behind it (from ahead
+	/// when wrongWay) and passes it, as the physics would tell it.</summary>
+	protected static void Pass(string trigger, float wait = 0, bool wrongWay = false)
+	{
+		Transform t = Find(trigger).transform;
+		Vector3 at = t.position + t.forward * (wrongWay ? 2 : -2);
+		Run("wait " + wait.ToString(CultureInfo.InvariantCulture),
+			string.Format(CultureInfo.InvariantCulture, "drive 0 0 0 {0} {1} {2}", at.x, at.y, at.z), "enter " + trigger, "leave " + trigger);
+	}
+
+	/// <summary>A lap of Track_1: its reset points 2 to 8 but skip, wait seconds apart, then the start line.</summary>
+	protected static void Lap(float wait, int skip = 0)
+	{
+		for (int i = 2; i <= 8; i++)
+			if (i != skip)
+				Pass("ResetPoint" + i, wait);
+		Pass("TimerTrigger");
 	}
 
 	protected static bool Said(string line)

@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -124,20 +123,13 @@ public class RulesTests : GameTest
 	}
 
 	[Fact]
-	public void LapTimingDropsCutLapsAndWrongWayPointsAndKeepsTheFastestLap()
+	public void LapTimingDropsWrongWayPointsAndKeepsTheFastestLap()
 	{
 		Host.Start("Track_1");
 		Run("wait 2");
-		Pass("TimerTrigger", 0);
-		Lap(1, "ResetPoint4");
-		Assert.Equal("cut detected lap will not count", Text("NotificationText"));
-		Assert.Equal("--:--.-", Text("LapTimeBest"));
-		Assert.Equal(float.PositiveInfinity, CarSetupData.getTrackLapTime("Car_Peugeot_207", "Track_1"));
-
-		Lap(7, null);
-		float first = CarSetupData.getTrackLapTime("Car_Peugeot_207", "Track_1");
-		Assert.InRange(first, 49, 51);
-		Assert.Equal("new personal best", Text("NotificationText"));
+		Pass("TimerTrigger");
+		Lap(7);
+		Assert.InRange(CarSetupData.getTrackLapTime("Car_Peugeot_207", "Track_1"), 49, 51);
 
 		// Entered from ahead, a point only tells the wrong way.
 		Pass("ResetPoint2", 5);
@@ -145,32 +137,14 @@ public class RulesTests : GameTest
 		Assert.Equal("-wrong way-", Text("NotificationText"));
 		Assert.False(Get<ResetPointManager>("ResetPoint3").isTriggered);
 		Assert.Same(Find("ResetPoint2").transform, ResetPointManager.resetTransform);
-		Lap(5, "ResetPoint2");
+		Lap(5, 2);
 		float faster = CarSetupData.getTrackLapTime("Car_Peugeot_207", "Track_1");
 		Assert.InRange(faster, 34, 36);
 		Assert.Equal(HudGameTimer.getTimerString(faster), Text("LapTimeBest"));
 
-		Lap(6, null);
+		Lap(6);
 		Assert.Equal(faster, CarSetupData.getTrackLapTime("Car_Peugeot_207", "Track_1"));
 		Assert.Equal(HudGameTimer.getTimerString(faster), Text("LapTimeBest"));
-	}
-
-	// One lap on from the start line: every reset point but skip, then the line again.
-	static void Lap(float secondsPerPoint, string skip)
-	{
-		for(int i = 2; i <= 8; i++)
-			if("ResetPoint" + i != skip)
-				Pass("ResetPoint" + i, secondsPerPoint);
-		Pass("TimerTrigger", 0);
-	}
-
-	// After the wait, the car drives into the trigger from 2 m behind it (or ahead of it) and out.
-	static void Pass(string trigger, float wait, bool fromAhead = false)
-	{
-		Transform t = Find(trigger).transform;
-		Vector3 at = t.position + t.forward * (fromAhead ? 2 : -2);
-		Run("wait " + wait.ToString(CultureInfo.InvariantCulture),
-			string.Format(CultureInfo.InvariantCulture, "drive 0 0 0 {0} {1} {2}", at.x, at.y, at.z), "enter " + trigger, "leave " + trigger);
 	}
 
 	[Fact]

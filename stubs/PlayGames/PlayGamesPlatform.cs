@@ -35,11 +35,6 @@ namespace GooglePlayGames
 				callback(true);
 		}
 
-		public bool IsAuthenticated()
-		{
-			return authenticated;
-		}
-
 		// 100 unlocks; an achievement already unlocked stays as it is.
 		public void ReportProgress(string achievementId, double progress, Action<bool> callback)
 		{

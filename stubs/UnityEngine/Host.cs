@@ -45,10 +45,7 @@ namespace UnityEngine
 
 		public static void Frame(float dt = 1f / 60f)
 		{
-			Time.frameCount++;
 			Time.unscaledDeltaTime = dt;
-			Time.unscaledTime += dt;
-			Time.realtimeSinceStartup += dt;
 			float sdt = dt * Time.timeScale;
 			Time.deltaTime = sdt;
 			Time.time += sdt;
@@ -314,16 +311,6 @@ namespace UnityEngine
 		internal static void AddInvoke(MonoBehaviour b, string method, float time)
 		{
 			invokes.Add(new Invocation { target = b, method = method, due = Time.time + time });
-		}
-
-		internal static void CancelInvoke(MonoBehaviour b, string method)
-		{
-			invokes.RemoveAll(i => i.target == (object)b && (method == null || i.method == method));
-		}
-
-		internal static bool IsInvoking(MonoBehaviour b, string method)
-		{
-			return invokes.Exists(i => i.target == (object)b && i.method == method);
 		}
 
 		static void RunInvokes()

@@ -44,7 +44,6 @@ namespace UnityEngine
 						if (type.IsInstanceOfType(c)) return c;
 			return null;
 		}
-		public static T FindObjectOfType<T>() where T : Object { return FindObjectOfType(typeof(T)) as T; }
 		public static Object[] FindObjectsOfType(Type type)
 		{
 			List<Object> list = new List<Object>();
@@ -87,7 +86,6 @@ namespace UnityEngine
 			active = value;
 			Host.ActivityChanged(this, was);
 		}
-		public bool CompareTag(string t) { return tag == t; }
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(Type type)
@@ -129,14 +127,8 @@ namespace UnityEngine
 		}
 
 		public void SendMessage(string methodName) { Host.Send(this, methodName, null, false); }
-		public void SendMessage(string methodName, object value) { Host.Send(this, methodName, value, true); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) { Host.Send(this, methodName, value, true); }
 		public void BroadcastMessage(string methodName) { Host.Broadcast(this, methodName, null, false, true); }
-		public void BroadcastMessage(string methodName, object parameter) { Host.Broadcast(this, methodName, parameter, true, true); }
-		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-		{
-			Host.Broadcast(this, methodName, parameter, true, options == SendMessageOptions.RequireReceiver);
-		}
 
 		// Unity 4 shortcuts.
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
@@ -144,7 +136,6 @@ namespace UnityEngine
 		public Collider collider { get { return GetComponent<Collider>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
 
 		// By name, or by path "A/B/C" (a leading '/' means a root object); active objects only.
 		public static GameObject Find(string name) { return Host.Find(name, false); }
@@ -159,7 +150,6 @@ namespace UnityEngine
 		public Transform transform { get { return go.transform; } }
 		public override string name { get { return go.name; } set { go.name = value; } }
 		public string tag { get { return go.tag; } set { go.tag = value; } }
-		public bool CompareTag(string t) { return go.tag == t; }
 
 		public Component GetComponent(Type type) { return go.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return go.GetComponent<T>(); }
@@ -169,18 +159,13 @@ namespace UnityEngine
 		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component { return go.GetComponentsInChildren<T>(includeInactive); }
 
 		public void SendMessage(string methodName) { go.SendMessage(methodName); }
-		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options) { go.SendMessage(methodName, value, options); }
 		public void BroadcastMessage(string methodName) { go.BroadcastMessage(methodName); }
-		public void BroadcastMessage(string methodName, object parameter) { go.BroadcastMessage(methodName, parameter); }
-		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { go.BroadcastMessage(methodName, parameter, options); }
 
 		public Rigidbody rigidbody { get { return go.rigidbody; } }
 		public Renderer renderer { get { return go.renderer; } }
 		public Collider collider { get { return go.collider; } }
 		public AudioSource audio { get { return go.audio; } }
 		public Animation animation { get { return go.animation; } }
-		public Camera camera { get { return go.camera; } }
 	}
 
 	public class Behaviour : Component
@@ -193,15 +178,11 @@ namespace UnityEngine
 			get { return on; }
 			set { if (on == value) return; on = value; Host.EnabledChanged(this); }
 		}
-		public bool isActiveAndEnabled { get { return on && go.activeInHierarchy; } }
 	}
 
 	public class MonoBehaviour : Behaviour
 	{
 		public void Invoke(string methodName, float time) { Host.AddInvoke(this, methodName, time); }
-		public void CancelInvoke() { Host.CancelInvoke(this, null); }
-		public void CancelInvoke(string methodName) { Host.CancelInvoke(this, methodName); }
-		public bool IsInvoking(string methodName) { return Host.IsInvoking(this, methodName); }
 		public static void print(object message) { Debug.Log(message); }
 	}
 }

@@ -112,10 +112,7 @@ namespace UnityEngine
 		public Sprite(string name) { this.name = name; }
 	}
 
-	public class Camera : Behaviour
-	{
-		public float fieldOfView = 60f;
-	}
+	public class Camera : Behaviour { }
 
 	public class AudioClip : Object
 	{
@@ -127,7 +124,6 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public bool loop;
-		public float volume = 1f;
 		public bool isPlaying { get; private set; }
 		// The clip last played with PlayOneShot, kept for the host to read.
 		public AudioClip lastOneShot;
@@ -141,7 +137,6 @@ namespace UnityEngine
 	public class AudioListener : Behaviour
 	{
 		public static bool pause;
-		public static float volume = 1f;
 	}
 
 	public class Animation : Behaviour

@@ -18,8 +18,6 @@ namespace UnityEngine
 		}
 
 		public static bool HasKey(string key) { return prefs.ContainsKey(key); }
-		public static void DeleteKey(string key) { prefs.Remove(key); }
-		public static void DeleteAll() { prefs.Clear(); }
 
 		public static void SetString(string key, string value) { prefs[key] = new KeyValuePair<char, string>('s', value ?? ""); }
 		public static void SetInt(string key, int value) { prefs[key] = new KeyValuePair<char, string>('i', value.ToString(CultureInfo.InvariantCulture)); }

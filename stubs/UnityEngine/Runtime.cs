@@ -11,17 +11,13 @@ namespace UnityEngine
 		public static float timeScale { get; set; } = 1f;
 		public static float timeSinceLevelLoad { get; internal set; }
 		public static float fixedDeltaTime { get; set; } = 0.02f;
-		public static float realtimeSinceStartup { get; internal set; }
-		public static float unscaledTime { get; internal set; }
 		public static float unscaledDeltaTime { get; internal set; }
-		public static int frameCount { get; internal set; }
 	}
 
 	public static class Application
 	{
 		public static string loadedLevelName { get; internal set; } = "";
 		public static bool isEditor { get { return false; } }
-		public static bool isPlaying { get { return true; } }
 
 		// The level is switched at the end of the frame.
 		public static void LoadLevel(string name) { Host.pendingLevel = name; }
@@ -32,7 +28,6 @@ namespace UnityEngine
 	{
 		public static bool isDebugBuild { get { return false; } }
 		public static void Log(object message) { Host.AddLog(message == null ? "Null" : message.ToString()); }
-		public static void LogWarning(object message) { Host.AddLog("Warning: " + message); }
 		public static void LogError(object message) { Host.AddLog("Error: " + message); }
 	}
 
