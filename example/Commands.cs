@@ -21,11 +21,11 @@ public static class Commands {
 	///   tap path | wait seconds | show path | drive vx vy vz [x y z] |
 	///   enter path [collider path] | leave path [collider path] | hit path |
 	///   press zone | release zone | dragzone zone dx dy | scroll path value |
-	///   focus on|off | axis name value | tilt x [y z] | load level | ads | # comment.
+	///   focus on|off | axis name value | tilt x [y z] | jump metres | rpm value | load level | ads | # comment.
 	/// A path is an object's name or its last names "A/B/C" (tap takes a shown button first);
 	/// zone is a CarScreenControls index or gas, hbrake, steer, brake, left, right, rotate (the
 	/// menu's ScreenRotateCar zone). tap, drive, enter, leave, hit, press, release, dragzone, scroll,
-	/// focus and load end with one frame.
+	/// focus and load end with one frame, jump with two.
 	/// </summary>
 	public static void Run(string line)
 	{
@@ -97,6 +97,12 @@ public static class Commands {
 		case "tilt":
 			Input.acceleration = new Vector3(F(a[1]), a.Length > 2 ? F(a[2]) : 0, a.Length > 3 ? F(a[3]) : -1);
 			break;
+		case "jump":
+			Jump(F(a[1]));
+			break;
+		case "rpm":
+			Car().GetComponent<CarSound>().engineRPM = F(a[1]);
+			break;
 		case "load":
 			Application.LoadLevel(a[1]);
 			Host.Frame();
@@ -145,8 +151,9 @@ public static class Commands {
 	}
 
 	/// <summary>
-	/// Prints "name: active|inactive" then, under it, each text, each sprite and each audio source
-	/// with what it plays; the ones not seen are marked hidden.
+	/// Prints "name: active|inactive" then, under it, each text, each sprite, each mesh, each
+	/// scrollbar and path follower with where it stands and each audio source with what it plays;
+	/// the ones not seen are marked hidden. For the player's car, also the inputs the controls give it.
 	/// </summary>
 	static void Show(GameObject go)
 	{
@@ -157,8 +164,16 @@ public static class Commands {
 		foreach(SpriteRenderer sprite in go.GetComponentsInChildren<SpriteRenderer>(true))
 			if(sprite.sprite != null)
 				Host.Say("  " + Label(go, sprite.transform) + " [" + sprite.sprite.name + "]" + Hidden(sprite.transform, sprite.enabled));
+		foreach(MeshRenderer mesh in go.GetComponentsInChildren<MeshRenderer>(true))
+			Host.Say("  " + Label(go, mesh.transform) + " [mesh]" + Hidden(mesh.transform, mesh.enabled));
 		foreach(tk2dUIScrollbar bar in go.GetComponentsInChildren<tk2dUIScrollbar>(true))
 			Host.Say("  " + Label(go, bar.transform) + " at " + bar.Value.ToString("0.00", CultureInfo.InvariantCulture) + Hidden(bar.transform, true));
+		foreach(WhiteCat.PathDriver driver in go.GetComponentsInChildren<WhiteCat.PathDriver>(true))
+			Host.Say("  " + Label(go, driver.transform) + " at " + driver.location.ToString("0.00", CultureInfo.InvariantCulture) + Hidden(driver.transform, true));
+		CarControl car = go.GetComponent<CarControl>();
+		if(car != null && car == Car())
+			Host.Say(string.Format(CultureInfo.InvariantCulture, "  inputs: steer {0:0.00}, throttle {1:0.00}, brake {2:0.00}, handbrake {3:0.00}, gear {4}, brake force x{5:0.00}",
+				car.steerInput, car.motorInput, car.brakeInput, car.handbrakeInput, car.getGear(), car.brakeForceFactor));
 		foreach(AudioSource audio in go.GetComponentsInChildren<AudioSource>(true))
 			Host.Say("  " + audio.name + " audio " + (audio.clip != null ? audio.clip.name : "none") + (audio.isPlaying ? " playing" : " stopped"));
 	}
@@ -232,6 +247,17 @@ public static class Commands {
 		if(a.Length > 6)
 			car.transform.position = new Vector3(F(a[4]), F(a[5]), F(a[6]));
 		car.rigidbody.velocity = new Vector3(F(a[1]), F(a[2]), F(a[3]));
+		Host.Frame();
+	}
+
+	/// <summary>jump metres: as the vehicle package would, the car's wheels leave the ground for a frame, then it lands with that jump height.</summary>
+	static void Jump(float metres)
+	{
+		CarControl car = Car();
+		car.isWheelsOnGround = false;
+		car.jumpYDistance = metres;
+		Host.Frame();
+		car.isWheelsOnGround = true;
 		Host.Frame();
 	}
 

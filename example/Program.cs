@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// Does Unity's part: registers the scenes, starts the menu and plays typed commands from the file
-/// given as first argument, or from standard input.
+/// given as first argument, or from standard input; at their end the app quits, writing PlayerPrefs.
 /// </summary>
 public static class Program {
 
@@ -20,5 +20,6 @@ public static class Program {
 		} else {
 			Commands.RunAll(Console.In);
 		}
+		Host.Quit();
 	}
 }

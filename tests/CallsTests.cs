@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -33,7 +34,10 @@ public class CallsTests : GameTest
 		SecurePlayerPrefs.SetString("garage", "Car_Camaro,3", "pass");
 
 		Assert.Equal("Car_Camaro,3", SecurePlayerPrefs.GetString("garage", "pass"));
-		Assert.True(SecurePlayerPrefs.HasKey("garage"));
+		PlayerPrefs.Save();
+		string stored = File.ReadAllText(PlayerPrefs.FilePath);
+		Assert.DoesNotContain("garage", stored);
+		Assert.DoesNotContain("Car_Camaro", stored);
 		Assert.NotEqual("Car_Camaro,3", SecurePlayerPrefs.GetString("garage", "wrong"));
 		Assert.Equal("none", SecurePlayerPrefs.GetString("missing", "none", "pass"));
 	}

@@ -56,15 +56,14 @@ public class DriveJobsTests : GameTest
 	{
 		GameDataScript.setSelectedUnit("mph");
 		CarSetupData.saveCarMiles("Car_Porsche911_WHITE", 10);
-		CarControl car = Drive("MainCity", "Car_Porsche911_WHITE");
-		car.GetComponent<CarSound>().engineRPM = 3500;
-		Run("drive 0 0 10 0 0.1 1000", "wait 0.1");
+		Drive("MainCity", "Car_Porsche911_WHITE");
+		Run("rpm 3500", "drive 0 0 10 0 0.1 1000", "wait 0.1", "show RpmMark");
 
 		Assert.Equal("29", Text("Speed"));
 		Assert.Equal("MPH", Text("SpeedUnit"));
 		Assert.Equal("1", Text("Gear"));
 		Assert.Equal("7000", Text("MaxRPM"));
-		Assert.Equal(1.65f, Get<WhiteCat.PathDriver>("RpmMark").location, 3);
+		Assert.True(Said("  RpmMark at 1.65"));
 		Assert.Equal("RWD", Text("CarType"));
 		Assert.Equal(11.3f, CarSetupData.carTotalMiles, 2);
 		Assert.Equal("7mi", Text("Range"));
@@ -75,11 +74,9 @@ public class DriveJobsTests : GameTest
 	{
 		GameDataScript.setSteeringControl("tilt");
 		CarControl car = Drive("MainCity");
-		Run("tilt 0.5", "press gas", "wait 0.5");
-		Assert.Equal(0.5f, car.steerInput);
-		Assert.Equal(1, car.motorInput);
-		Assert.Equal(1, car.gearInput);
-		Assert.True(car.brakeForceFactor > 1.3f);
+		Run("tilt 0.5", "press gas", "wait 0.5", "show Car_Peugeot_207");
+		Assert.Contains(Host.Said, s => s.StartsWith("  inputs: steer 0.50, throttle 1.00, brake 0.00, handbrake 0.00, gear 1, brake force x")
+			&& float.Parse(s.Substring(s.Length - 4)) > 1.3f);
 		Run("release gas", "press brake", "press hbrake", "wait 0.1");
 		Assert.Equal(-1, car.gearInput);
 		Assert.Equal(1, car.motorInput);
@@ -99,6 +96,11 @@ public class DriveJobsTests : GameTest
 	[Fact]
 	public void Job16_DriveButtonsCycleCameraSwitchTcCarAndReset()
 	{
+		// The HUD shows before CarMain has the car: a tap then changes nothing.
+		Run("load MainCity", "wait 2.2", "tap button_TC", "wait 3");
+		Assert.True(Get<CarMain>("MAIN").m_CarSettings.tc);
+		Assert.Equal("TC ON", Text("button_TC"));
+
 		CarControl car = Drive("MainCity");
 		CamSmoothFollow cam = Get<CamSmoothFollow>("Main Camera");
 		Run("tap button_Camera");
@@ -220,13 +222,15 @@ public class DriveJobsTests : GameTest
 		Assert.True(Said("[achievement] ach_milage_10000km"));
 		Assert.True(Said("[achievement] ach_15k_milage_Car_Peugeot_207"));
 
-		car.jumpYDistance = 3.5f;
-		Run("wait 0.1");
-		car.jumpYDistance = 2f;
-		Run("wait 0.1");
-		Assert.Equal(3.5f, CarSetupData.getCarHighJump());
+		Run("jump 3.5", "jump 2");
 		Assert.Equal(1, Host.Said.Count(s => s.StartsWith("[score] lb_highest_jump")));
 		Assert.True(Said("[score] lb_highest_jump 350"));
+
+		Host.Reset();
+		Drive("MainCity");
+		Run("jump 3");
+		Assert.DoesNotContain(Host.Said, s => s.StartsWith("[score] lb_highest_jump"));
+		Assert.Equal(3.5f, CarSetupData.getCarHighJump());
 	}
 
 	[Fact]
@@ -269,12 +273,11 @@ public class DriveJobsTests : GameTest
 	public void Job22_FarObjectsHiddenNearOnesShown()
 	{
 		Drive("MainCity");
-		Assert.True(Find("Building_1").renderer.enabled);
-		Assert.False(Find("Building_2").renderer.enabled || Find("Building_2").collider.enabled);
-		Assert.False(Find("Tree_1").renderer.enabled);
-		Run("drive 0 0 0 -900 0 0", "wait 0.1");
-		Assert.True(Find("Tree_1").renderer.enabled && Find("Tree_2").renderer.enabled);
+		Run("show Building_1", "show Building_2", "show Trees_1");
+		Assert.True(Said("  Building_1 [mesh]") && Said("  Building_2 [mesh] (hidden)") && Said("  Tree_1 [mesh] (hidden)"));
+		Assert.False(Find("Building_2").collider.enabled);
+		Run("drive 0 0 0 -900 0 0", "wait 0.1", "show Trees_1", "show Building_1");
+		Assert.True(Said("  Tree_1 [mesh]") && Said("  Tree_2 [mesh]") && Said("  Building_1 [mesh] (hidden)"));
 		Assert.True(Find("Trees_1").collider.enabled);
-		Assert.False(Find("Building_1").renderer.enabled);
 	}
 }

@@ -66,6 +66,7 @@ public class MenuJobsTests : GameTest
 	public void LanguagePickChangesEveryCaptionAndHoldsAfterRestart()
 	{
 		Menu();
+		Run("tap button_Trackday", "wait 3", "tap button_TrackSelect", "wait 3", "tap button_CarSelectionBack", "wait 3", "tap button_TrackSelectionBack", "wait 3");
 		Run("tap button_Language", "wait 1");
 		Assert.True(Open("DialogLanguage"));
 
@@ -78,7 +79,11 @@ public class MenuJobsTests : GameTest
 
 		Run("tap ModalExitLanguage", "wait 1");
 		Assert.False(Open("DialogLanguage"));
-		Run("tap button_FreeDrive", "wait 3");
+		Run("tap button_Trackday", "wait 3");
+		Assert.Equal("назад", Text("button_TrackSelectionBack"));
+		Assert.Equal("чемпион", Text("button_TrackLeaders"));
+		Run("tap button_TrackSelect", "wait 3");
+		Assert.Equal("назад", Text("button_CarSelectionBack"));
 		Assert.Equal("начинать", Text("button_Start"));
 
 		Menu();
@@ -99,6 +104,7 @@ public class MenuJobsTests : GameTest
 		Assert.Equal("tilt", GameDataScript.getSteeringControl());
 
 		Menu();
+		Assert.False(GameDataScript.isSoundOn);
 		Run("tap button_Settings", "wait 1");
 		Assert.False(Shown("button_Sound/Check"));
 		Assert.False(Shown("button_Music/Check"));
@@ -133,13 +139,17 @@ public class MenuJobsTests : GameTest
 	[Fact]
 	public void TrackDayShowsTrackDataTurnsPreviewOpensLeadersAndGoesToCars()
 	{
-		Save("selectedUnit", "mph");
 		CarSetupData.saveTrackLapTime("Car_Camaro", "Track_2", 83.4f);
 		PlayerPrefs.Save();
 		Menu();
 		Run("tap button_Trackday", "wait 3");
 		Assert.Equal("trackday", GameDataScript.selectedGameMode);
 		Assert.True(Shown("button_TrackSelect"));
+		Assert.Equal("5.1 Km", Text("Track_2/Length"));
+
+		// Miles picked in settings: the list follows when it shows again.
+		Run("tap button_TrackSelectionBack", "wait 3", "tap button_Settings", "wait 1", "tap button_mph", "tap ModalExitSettings", "wait 1", "tap button_Trackday", "wait 3");
+		Assert.Equal("3.2 miles", Text("Track_2/Length"));
 
 		Run("tap Track_2");
 		Assert.Equal("Chuck Valley", Text("TrackName"));
@@ -178,8 +188,9 @@ public class MenuJobsTests : GameTest
 		Assert.True(Shown("button_Start") && Shown("button_Setup"));
 		Assert.False(Shown("button_Unlock"));
 
-		Run("tap Car_FordFiestaRS");
-		Assert.Equal("Car_FordFiestaRS", init.carControl.name);
+		Run("tap Car_yHummer1", "wait 3");
+		Assert.Equal("Car_yHummer1", init.carControl.name);
+		Assert.Equal(1f, Find("WeightBar").GetComponent<tk2dUIScrollbar>().Value);
 		Assert.True(Shown("button_Unlock"));
 		Assert.False(Shown("button_Start") || Shown("button_Setup"));
 
@@ -242,6 +253,11 @@ public class MenuJobsTests : GameTest
 		Assert.True(Shown("Car_Camaro/New"));
 		Assert.False(Open("DialogTwitterCarUnlock"));
 		Assert.True(Said("[achievement] " + GameIds.GetAchUnlockCarId("Car_Camaro")));
+		Assert.True(Shown("button_Start") && Shown("button_Setup"));
+		Assert.False(Shown("button_Unlock"));
+
+		CarSelection();
+		Assert.False(Get<ButtonCarSelectPanel>("Content/Car_Camaro").isLocked);
 	}
 
 	[Fact]
@@ -293,7 +309,8 @@ public class MenuJobsTests : GameTest
 		Assert.Equal(new[] { "35000", "500", "0" }, new[] { f[1], f[2], f[3] });
 		Assert.Equal(new[] { "0.15", "34000", "550", "-1", "0.9" }, new[] { f[4], f[5], f[6], f[7], f[8] });
 
-		Run("tap Car_Porsche911_WHITE", "tap Car_Peugeot_207");
+		CarSelection();
+		Run("tap Car_Peugeot_207");
 		CarSetupInit init = Get<CarSetupInit>("CarSetupInit");
 		Assert.Equal(0.3f, init.WheelFR.suspensionDistance, 3);
 		Assert.Equal(34000f, init.WheelRR.suspensionSpring.spring);

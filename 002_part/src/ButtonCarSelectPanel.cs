@@ -90,7 +90,8 @@ public class ButtonCarSelectPanel : MonoBehaviour
 			}
 		}
 		
-		setLockButton();
+		if(CarSetupData.selectedCar.Equals(carSelectionName))
+			setLockButton();
 	}
 	
 	void OnEnable()

@@ -54,6 +54,9 @@ public class ButtonCarTC : MonoBehaviour {
 	}
 	
 	private void Clicked (tk2dUIItem clickedUIItem) {
+		if(carMain.m_CarSettings == null)
+			return;
+		
 		if(toggle) {
 			toggle = false;
 			buttontext.text = "TC OFF";
@@ -64,7 +67,6 @@ public class ButtonCarTC : MonoBehaviour {
 			buttontext.color = Color.black;
 		} 
 		
-		// Assumes m_CarSettings is set. Update guards against null, Clicked doesn't.
 		carMain.m_CarSettings.tc = toggle;
 		carMain.m_CarSettings.esp = toggle;
 	}

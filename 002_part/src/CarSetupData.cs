@@ -189,9 +189,6 @@ public static class CarSetupData
 			return false;
 		if(IsBonusCar1(car))
 			return !unlockCarMilageCheck(car);
-		// The Twitter car opens only through its stored unlock.
-		if(car.Equals("Car_Camaro"))
-			return true;
 		return !unlockCarBoxCheck(car);
 	}
 }

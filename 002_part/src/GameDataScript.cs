@@ -9,13 +9,28 @@ public static class GameDataScript
 	public static string selectedLanguage = "english";
 	public static string selectedUnit = "kph";
 	public static string selectedGameMode = "freeDrive";
-	public static bool isSoundOn = true;
 	public static bool isGamePaused = false;
 
-	// Music is read before anything loads it (the settings button's Start), so it loads itself
-	// from the saved value on first use.
+	// Sound and music are read before anything loads them (the settings buttons, the traffic), so
+	// each loads itself from the saved value on first use.
+	private static bool soundLoaded = false;
+	private static bool soundOn = true;
 	private static bool musicLoaded = false;
 	private static bool musicOn = true;
+
+	public static bool isSoundOn {
+		get {
+			if(!soundLoaded) {
+				soundOn = PlayerPrefs.GetInt("isSoundOn", 1) == 1;
+				soundLoaded = true;
+			}
+			return soundOn;
+		}
+		set {
+			soundOn = value;
+			soundLoaded = true;
+		}
+	}
 
 	public static bool isMusicOn {
 		get {

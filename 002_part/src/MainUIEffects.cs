@@ -50,37 +50,23 @@ public class MainUIEffects : MonoBehaviour
         // The intro is over once the menu is on screen.
         SceneManagerMain.position = 1;
 
-        moveInAnimation(buttonFreeDrive, "x", -20, 1.5f, false);
-        moveInAnimation(butonTrackday, "x", -20, 1.8f, false);
-        moveInAnimation(buttonCareer, "x", -20, 2.1f, false);
-        moveInAnimation(panelTop, "y", 7, 1.8f, false);
-        moveInAnimation(panelBottom, "y", -7, 2.5f, true);
+        moveInAnimation(buttonFreeDrive, "x", -20, 1.5f);
+        moveInAnimation(butonTrackday, "x", -20, 1.8f);
+        moveInAnimation(buttonCareer, "x", -20, 2.1f);
+        moveInAnimation(panelTop, "y", 7, 1.8f);
+        moveInAnimation(panelBottom, "y", -7, 2.5f);
     }
 
-    void moveInAnimation(GameObject go, string axis, float value, float time, bool setComplete)
+    void moveInAnimation(GameObject go, string axis, float value, float time)
     {
         go.SetActive(true);
 
-        if (setComplete)
-        {
-            iTween.MoveFrom(go, iTween.Hash(
-                axis, value,
-                "easetype", "easeOutExpo",
-                "time", time,
-                "islocal", true,
-                "ignoretimescale", true,
-                "oncomplete", "MoveOnScreenComplete",
-                "oncompletetarget", this.gameObject));
-        }
-        else
-        {
-            iTween.MoveFrom(go, iTween.Hash(
-                axis, value,
-                "easetype", "easeOutExpo",
-                "time", time,
-                "islocal", true,
-                "ignoretimescale", true));
-        }
+        iTween.MoveFrom(go, iTween.Hash(
+            axis, value,
+            "easetype", "easeOutExpo",
+            "time", time,
+            "islocal", true,
+            "ignoretimescale", true));
     }
 
     public void MainUIMoveOutScreen()
@@ -119,10 +105,6 @@ public class MainUIEffects : MonoBehaviour
                 "islocal", true,
                 "ignoretimescale", true));
         }
-    }
-
-    public void MoveOnScreenComplete()
-    {
     }
 
     public void MoveOutScreenComplete()

@@ -48,6 +48,7 @@ public class PopulateCarList : MonoBehaviour
 
         scrollArea.ContentLength = carNames.Length * panelSpacing;
 
+        // updateCarLock skips the first car, so its entry has not set the buttons when it is selected.
         updateLockButton();
     }
 
@@ -57,7 +58,7 @@ public class PopulateCarList : MonoBehaviour
         updateLockButton();
     }
 
-    // Select and setup, or unlock, follow the selected car, not the last entry set.
+    // Select and setup, or unlock, follow the selected car.
     void updateLockButton()
     {
         Transform selectedPanel = scrollArea.contentContainer.transform.Find(CarSetupData.selectedCar);

@@ -22,8 +22,6 @@ public class PopulateTrackList : MonoBehaviour
     // Runs the first time track selection shows the list.
     void Start()
     {
-        TrackDataLoader trackDataLoader = GameObject.Find("TrackDataLoader").GetComponent<TrackDataLoader>();
-
         for (int i = 0; i < trackNames.Length; i++)
         {
             GameObject panelObj = Instantiate(trackPanelPrefab) as GameObject;
@@ -32,16 +30,38 @@ public class PopulateTrackList : MonoBehaviour
             panelObj.transform.parent = scrollArea.contentContainer.transform;
             panelObj.transform.localPosition = new Vector3(i * panelSpacing, 0, 0);
             panelObj.SetActive(true);
+        }
 
-            string[] trackData = trackDataLoader.GetTrackData(trackNames[i]);
+        scrollArea.ContentLength = trackNames.Length * panelSpacing;
+
+        updateTrackTexts();
+    }
+
+    // Each later visit: length and best lap follow the units and laps since the last one.
+    void OnEnable()
+    {
+        updateTrackTexts();
+    }
+
+    void updateTrackTexts()
+    {
+        TrackDataLoader trackDataLoader = GameObject.Find("TrackDataLoader").GetComponent<TrackDataLoader>();
+
+        foreach (string trackName in trackNames)
+        {
+            Transform panelObj = scrollArea.contentContainer.transform.Find(trackName);
+            if (panelObj == null)
+            {
+                return;
+            }
+
+            string[] trackData = trackDataLoader.GetTrackData(trackName);
 
             ButtonTrackSelectPanel panel = panelObj.GetComponent<ButtonTrackSelectPanel>();
             panel.trackScreenName.text = trackData[0];
             panel.trackLength.text = trackData[1];
             panel.trackBestTime.text = trackData[3];
         }
-
-        scrollArea.ContentLength = trackNames.Length * panelSpacing;
     }
 
     public void SetScrollPosition(float x)

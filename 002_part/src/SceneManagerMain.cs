@@ -56,6 +56,8 @@ public class SceneManagerMain : MonoBehaviour {
 		mainUI.MainUIMoveOutScreen();
 		carSelectUI.CarSelectUIMoveOutScreen();
 		trackSelectUI.TrackSelectUIMoveOnScreen();
+		// Its captions were off while it was away: they take the current language.
+		trackSelectUI.BroadcastMessage("UpdateLanguage");
 		trackDataLoader.DisplayTrackData(null);
 		position = 1;
 	}
@@ -65,6 +67,7 @@ public class SceneManagerMain : MonoBehaviour {
 		trackSelectUI.TrackSelectUIMoveOutScreen();
 		carSetupUI.CarSetupUIMoveOutScreen();
 		carSelectUI.CarSelectUIMoveOnScreen();
+		carSelectUI.BroadcastMessage("UpdateLanguage");
 		position = 2;
 	}
 

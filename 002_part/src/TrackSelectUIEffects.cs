@@ -49,40 +49,25 @@ public class TrackSelectUIEffects : MonoBehaviour
         ScrollList.transform.localPosition = ScrollList_origPos;
         isOnScreen = true;
 
-        moveInAnimation(butonLeaders, 20, 1.9f, false);
-        // The longest tween carries the completion callback.
-        moveInAnimation(buttonBack, 20, 2.5f, true);
-        moveInAnimation(butonSelect, 20, 2f, false);
-        moveInAnimation(panelTrackInfo, -35, 1.5f, false);
-        moveInAnimation(ScrollList, 35, 2f, false);
+        moveInAnimation(butonLeaders, 20, 1.9f);
+        moveInAnimation(buttonBack, 20, 2.5f);
+        moveInAnimation(butonSelect, 20, 2f);
+        moveInAnimation(panelTrackInfo, -35, 1.5f);
+        moveInAnimation(ScrollList, 35, 2f);
 
         scrollArea.Value = scrollValueStored;
     }
 
-    void moveInAnimation(GameObject go, float x, float time, bool setComplete)
+    void moveInAnimation(GameObject go, float x, float time)
     {
         go.SetActive(true);
 
-        if (setComplete)
-        {
-            iTween.MoveFrom(go, iTween.Hash(
-                "x", x,
-                "easetype", "easeOutExpo",
-                "time", time,
-                "islocal", true,
-                "ignoretimescale", true,
-                "oncomplete", "MoveOnScreenComplete",
-                "oncompletetarget", this.gameObject));
-        }
-        else
-        {
-            iTween.MoveFrom(go, iTween.Hash(
-                "x", x,
-                "easetype", "easeOutExpo",
-                "time", time,
-                "islocal", true,
-                "ignoretimescale", true));
-        }
+        iTween.MoveFrom(go, iTween.Hash(
+            "x", x,
+            "easetype", "easeOutExpo",
+            "time", time,
+            "islocal", true,
+            "ignoretimescale", true));
     }
 
     public void TrackSelectUIMoveOutScreen()
@@ -123,10 +108,6 @@ public class TrackSelectUIEffects : MonoBehaviour
                 "islocal", true,
                 "ignoretimescale", true));
         }
-    }
-
-    public void MoveOnScreenComplete()
-    {
     }
 
     public void MoveOutScreenComplete()

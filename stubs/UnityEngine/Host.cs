@@ -95,8 +95,16 @@ namespace UnityEngine
 				}
 		}
 
+		// The app quits as Unity's does: PlayerPrefs are written to disk.
+		public static void Quit()
+		{
+			PlayerPrefs.SaveOnQuit();
+		}
+
+		// A restart: the app quits, then the engine and the game's statics start afresh.
 		public static void Reset()
 		{
+			Quit();
 			foreach (GameObject go in objects)
 			{
 				go.destroyed = true;

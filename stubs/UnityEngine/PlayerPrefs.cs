@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): PlayerPrefs, kept in memory and written to a text file by Save().
+// Stand-in for the Unity engine (UnityEngine): PlayerPrefs, kept in memory and written to a text file by Save() and when the app quits.
 // File: $UNITY_PLAYERPREFS or ./playerprefs.txt; one entry a line: kind (s, i, f) TAB key TAB value, with \ \t \n \r escaped.
 using System;
 using System.Collections.Generic;
@@ -11,6 +11,8 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		static Dictionary<string, KeyValuePair<char, string>> prefs = Load();
+		// Set since the file was last read or written.
+		static bool changed;
 
 		public static string FilePath
 		{
@@ -19,9 +21,15 @@ namespace UnityEngine
 
 		public static bool HasKey(string key) { return prefs.ContainsKey(key); }
 
-		public static void SetString(string key, string value) { prefs[key] = new KeyValuePair<char, string>('s', value ?? ""); }
-		public static void SetInt(string key, int value) { prefs[key] = new KeyValuePair<char, string>('i', value.ToString(CultureInfo.InvariantCulture)); }
-		public static void SetFloat(string key, float value) { prefs[key] = new KeyValuePair<char, string>('f', value.ToString("R", CultureInfo.InvariantCulture)); }
+		public static void SetString(string key, string value) { Set(key, 's', value ?? ""); }
+		public static void SetInt(string key, int value) { Set(key, 'i', value.ToString(CultureInfo.InvariantCulture)); }
+		public static void SetFloat(string key, float value) { Set(key, 'f', value.ToString("R", CultureInfo.InvariantCulture)); }
+
+		static void Set(string key, char kind, string value)
+		{
+			prefs[key] = new KeyValuePair<char, string>(kind, value);
+			changed = true;
+		}
 
 		// As in Unity, a key stored as another kind reads as the default.
 		public static string GetString(string key) { return GetString(key, ""); }
@@ -52,6 +60,13 @@ namespace UnityEngine
 			foreach (KeyValuePair<string, KeyValuePair<char, string>> p in prefs)
 				sb.Append(p.Value.Key).Append('\t').Append(Escape(p.Key)).Append('\t').Append(Escape(p.Value.Value)).Append('\n');
 			File.WriteAllText(FilePath, sb.ToString());
+			changed = false;
+		}
+
+		// As Unity does when the app quits: what was set since the file was last read or written is saved.
+		internal static void SaveOnQuit()
+		{
+			if (changed) Save();
 		}
 
 		static Dictionary<string, KeyValuePair<char, string>> Load()

@@ -3,12 +3,18 @@ using UnityEngine;
 
 public class tk2dUIScrollbar : MonoBehaviour {
 
-	public float Value;
+	float value;
 	public GameObject SendMessageTarget;
+
+	// Kept within 0..1 as tk2d does.
+	public float Value {
+		get { return value; }
+		set { this.value = Mathf.Clamp(value, 0f, 1f); }
+	}
 
 	// Host side: the thumb is dragged to value; the target gets OnScroll as after a real drag.
 	public void Drag(float value) {
-		Value = Mathf.Clamp(value, 0f, 1f);
+		Value = value;
 		if(SendMessageTarget != null)
 			SendMessageTarget.SendMessage("OnScroll");
 	}
