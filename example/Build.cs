@@ -63,6 +63,33 @@ public static class Build {
 		return Host.Prefab(Obj(name));
 	}
 
+	/// <summary>
+	/// An object the menu keeps across loads, at the root: "FontManager" (a tk2dFontData on a child
+	/// per language, in FontManager's order), "LoadingScreen" (a "Panel" with "Loading...", on screen
+	/// when onScreen) or "MusicManager" (an AudioSource and blank clips).
+	/// </summary>
+	public static void Kept(string name, bool onScreen = false)
+	{
+		if(name == "FontManager") {
+			FontManager fonts = Comp<FontManager>(name);
+			string[] languages = { "english", "russian", "japanese", "portugues" };
+			fonts.fonts = new tk2dFontData[languages.Length];
+			for(int i = 0; i < languages.Length; i++)
+				fonts.fonts[i] = Comp<tk2dFontData>(languages[i], fonts.gameObject);
+		} else if(name == "LoadingScreen") {
+			LoadingScreen loading = Comp<LoadingScreen>(name);
+			loading.loadingPanel = Obj("Panel", loading.gameObject);
+			Text(loading.loadingPanel, "Text", "Loading...");
+			loading.isOnScreen = onScreen;
+		} else {
+			MusicManager music = Comp<MusicManager>(name);
+			music.gameObject.AddComponent<AudioSource>();
+			music.menuMusic = new AudioClip("menu music");
+			music.cityMusic = new AudioClip("city music");
+			music.trackMusic = new AudioClip("track music");
+		}
+	}
+
 	// name, description, traction axle (0 FWD, 1 RWD, 2 AWD), mass, max speed, in GetCarObject's order
 	public static readonly object[][] Cars = {
 		new object[] { "Car_Peugeot_207", "Peugeot 207", 0, 1100f, 190f },

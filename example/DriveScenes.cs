@@ -250,26 +250,9 @@ public static class DriveScenes {
 	/// </summary>
 	static void Kept()
 	{
-		if(GameObject.Find("FontManager") == null) {
-			FontManager fonts = Build.Comp<FontManager>("FontManager");
-			string[] languages = { "english", "russian", "japanese", "portugues" };
-			fonts.fonts = new tk2dFontData[languages.Length];
-			for(int i = 0; i < languages.Length; i++)
-				fonts.fonts[i] = Build.Comp<tk2dFontData>(languages[i], fonts.gameObject);
-		}
-		if(GameObject.Find("LoadingScreen") == null) {
-			LoadingScreen loading = Build.Comp<LoadingScreen>("LoadingScreen");
-			loading.loadingPanel = Build.Obj("Panel", loading.gameObject);
-			Build.Text(loading.loadingPanel, "Text", "Loading...");
-			loading.isOnScreen = true;
-		}
-		if(GameObject.Find("MusicManager") == null) {
-			MusicManager music = Build.Comp<MusicManager>("MusicManager");
-			music.gameObject.AddComponent<AudioSource>();
-			music.menuMusic = new AudioClip("menu music");
-			music.cityMusic = new AudioClip("city music");
-			music.trackMusic = new AudioClip("track music");
-		}
+		foreach(string name in new string[] { "FontManager", "LoadingScreen", "MusicManager" })
+			if(GameObject.Find(name) == null)
+				Build.Kept(name, true);
 	}
 
 	/// <summary>TimerPanel: the lap time and the best lap (HudGameTimer hides them in free drive).</summary>

@@ -21,15 +21,8 @@ public static class MenuScene {
 		Build.Comp<EG_OpenIAB>("OpenIAB");
 		Build.Comp<GoogleAdmobAds>("GoogleAdmobAds");
 
-		LoadingScreen loading = Build.Comp<LoadingScreen>("LoadingScreen");
-		loading.loadingPanel = Build.Obj("Panel", loading.gameObject);
-		Build.Text(loading.loadingPanel, "Text", "Loading...");
-
-		MusicManager music = Build.Comp<MusicManager>("MusicManager");
-		music.gameObject.AddComponent<AudioSource>();
-		music.menuMusic = new AudioClip("menu music");
-		music.cityMusic = new AudioClip("city music");
-		music.trackMusic = new AudioClip("track music");
+		Build.Kept("LoadingScreen");
+		Build.Kept("MusicManager");
 
 		Garage();
 
@@ -66,11 +59,7 @@ public static class MenuScene {
 	{
 		Build.Comp<Camera>("Main Camera");
 		Build.Obj("topHUD");
-		FontManager fonts = Build.Comp<FontManager>("FontManager");
-		string[] languages = { "english", "russian", "japanese", "portugues" };
-		fonts.fonts = new tk2dFontData[languages.Length];
-		for(int i = 0; i < languages.Length; i++)
-			fonts.fonts[i] = Build.Comp<tk2dFontData>(languages[i], fonts.gameObject);
+		Build.Kept("FontManager");
 	}
 
 	/// <summary>The garage: CarSetupInit spawning the selected car on its turning holder, with every car prefab.</summary>

@@ -1,4 +1,4 @@
-// Stand-in for Google Play Games (GooglePlayGames.PlayGamesPlatform), a sign-in service: signs in without credentials, keeps unlocked achievements and posted scores in memory and Says each, and each view opened.
+// Stand-in for Google Play Games (GooglePlayGames.PlayGamesPlatform), a sign-in service: signs in without credentials, keeps unlocked achievements in memory, and Says each unlock, posted score and view opened.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -7,13 +7,10 @@ namespace GooglePlayGames
 {
 	public class PlayGamesPlatform
 	{
-		// What reached the service, for the host's tests.
+		// The achievements unlocked so far.
 		public static List<string> UnlockedAchievements = new List<string>();
-		public static Dictionary<string, long> PostedScores = new Dictionary<string, long>();
-		public static List<string> OpenedViews = new List<string>();
 
 		static PlayGamesPlatform instance;
-		bool authenticated;
 
 		public static PlayGamesPlatform Instance {
 			get {
@@ -30,12 +27,10 @@ namespace GooglePlayGames
 
 		public void Authenticate(Action<bool> callback)
 		{
-			authenticated = true;
-			if (callback != null)
-				callback(true);
+			callback(true);
 		}
 
-		// 100 unlocks; an achievement already unlocked stays as it is.
+		// 100 unlocks; an achievement already unlocked stays as it is. The game passes no callback.
 		public void ReportProgress(string achievementId, double progress, Action<bool> callback)
 		{
 			if (progress >= 100.0 && !UnlockedAchievements.Contains(achievementId))
@@ -43,16 +38,11 @@ namespace GooglePlayGames
 				UnlockedAchievements.Add(achievementId);
 				Host.Say("[achievement] " + achievementId);
 			}
-			if (callback != null)
-				callback(authenticated);
 		}
 
 		public void ReportScore(long score, string board, Action<bool> callback)
 		{
-			PostedScores[board] = score;
 			Host.Say("[score] " + board + " " + score);
-			if (callback != null)
-				callback(authenticated);
 		}
 
 		public void ShowAchievementsUI()
@@ -72,7 +62,6 @@ namespace GooglePlayGames
 
 		void ShowView(string name)
 		{
-			OpenedViews.Add(name);
 			Host.Say("[view] " + name);
 		}
 	}

@@ -20,8 +20,6 @@ namespace UnityEngine
 		[field: KeepOnReset] public static event Action<string> Output;
 
 		public static List<string> Said = new List<string>();
-		// Debug.Log, LogError and print lines (also on stderr when UNITY_VERBOSE is set).
-		public static List<string> Log = new List<string>();
 
 		static List<GameObject> objects = new List<GameObject>();
 		static List<MonoBehaviour> scripts = new List<MonoBehaviour>();
@@ -135,9 +133,9 @@ namespace UnityEngine
 
 		// ---- engine internals ----
 
+		// Debug.Log, LogError and print lines, on stderr when UNITY_VERBOSE is set.
 		internal static void AddLog(string line)
 		{
-			Log.Add(line);
 			if (Environment.GetEnvironmentVariable("UNITY_VERBOSE") != null) Console.Error.WriteLine(line);
 		}
 

@@ -7,12 +7,10 @@ namespace UnityEngine
 	[Flags]
 	public enum RigidbodyConstraints
 	{
-		None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8,
-		FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64,
-		FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126
+		FreezePositionX = 2, FreezePositionZ = 8
 	}
 
-	public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum WrapMode { Loop = 2 }
 
 	public struct JointSpring
 	{
@@ -21,8 +19,8 @@ namespace UnityEngine
 
 	public struct ContactPoint
 	{
-		public Vector3 point, normal;
-		public ContactPoint(Vector3 point) { this.point = point; normal = Vector3.up; }
+		public Vector3 point;
+		public ContactPoint(Vector3 point) { this.point = point; }
 	}
 
 	public class Rigidbody : Component
@@ -31,11 +29,10 @@ namespace UnityEngine
 		public float mass = 1f, drag, angularDrag = 0.05f;
 		public bool useGravity = true, isKinematic;
 		public RigidbodyConstraints constraints;
-		// The last force applied and where, kept for the host to read.
-		public Vector3 lastForce, lastForcePosition;
+		// The last force applied, kept for the host to read.
+		public Vector3 lastForce;
 
-		public void AddForceAtPosition(Vector3 force, Vector3 position) { lastForce = force; lastForcePosition = position; }
-		public void AddForce(Vector3 force) { lastForce = force; lastForcePosition = transform.position; }
+		public void AddForceAtPosition(Vector3 force, Vector3 position) { lastForce = force; }
 	}
 
 	public class Collider : Component
@@ -57,11 +54,11 @@ namespace UnityEngine
 		}
 	}
 
-	public class BoxCollider : Collider { public Vector3 center, size = Vector3.one; }
+	public class BoxCollider : Collider { }
 
 	public class WheelCollider : Collider
 	{
-		public float suspensionDistance = 0.3f, radius = 0.5f;
+		public float suspensionDistance = 0.3f;
 		public JointSpring suspensionSpring;
 		public bool isGrounded { get; set; } = true;
 	}
@@ -72,17 +69,15 @@ namespace UnityEngine
 		GameObject other;
 		Rigidbody body;
 		public Collider collider;
-		public ContactPoint[] contacts = new ContactPoint[0];
+		public ContactPoint[] contacts;
 		public Vector3 relativeVelocity;
 
-		public Collision() { }
 		public Collision(Collider collider, Vector3 point)
 		{
 			this.collider = collider;
 			contacts = new[] { new ContactPoint(point) };
 		}
 		public Rigidbody rigidbody { get { return body ?? collider?.attachedRigidbody; } set { body = value; } }
-		public Transform transform { get { return gameObject?.transform; } }
 		// As in Unity: the object of the other rigidbody, else of the other collider.
 		public GameObject gameObject
 		{
@@ -108,7 +103,6 @@ namespace UnityEngine
 
 	public class Sprite : Object
 	{
-		public Sprite() { }
 		public Sprite(string name) { this.name = name; }
 	}
 
@@ -116,7 +110,6 @@ namespace UnityEngine
 
 	public class AudioClip : Object
 	{
-		public AudioClip() { }
 		public AudioClip(string name) { this.name = name; }
 	}
 
@@ -142,18 +135,14 @@ namespace UnityEngine
 	public class Animation : Behaviour
 	{
 		public WrapMode wrapMode;
-		public bool isPlaying { get; private set; }
 
-		public bool Play() { isPlaying = true; return true; }
-		public void Stop() { isPlaying = false; }
+		public bool Play() { return true; }
+		public void Stop() { }
 	}
 
 	public class TerrainData : Object { }
 
-	public class Terrain : Behaviour
-	{
-		public TerrainData terrainData;
-	}
+	public class Terrain : Behaviour { }
 
 	[AttributeUsage(AttributeTargets.Class)]
 	public class AddComponentMenu : Attribute

@@ -26,12 +26,10 @@ namespace UnityEngine
 		// As in Unity, a key stored as another kind reads as the default.
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { string v; return Get(key, 's', out v) ? v : defaultValue; }
-		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue)
 		{
 			string v; return Get(key, 'i', out v) ? int.Parse(v, CultureInfo.InvariantCulture) : defaultValue;
 		}
-		public static float GetFloat(string key) { return GetFloat(key, 0f); }
 		public static float GetFloat(string key, float defaultValue)
 		{
 			string v; return Get(key, 'f', out v) ? float.Parse(v, CultureInfo.InvariantCulture) : defaultValue;

@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour {
 
-	public enum EaseType { linear, easeOutExpo }
+	public enum EaseType { easeOutExpo }
 
 	string kind;
 	Vector3 from;
