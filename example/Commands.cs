@@ -165,7 +165,8 @@ public static class Commands {
 			if(sprite.sprite != null)
 				Host.Say("  " + Label(go, sprite.transform) + " [" + sprite.sprite.name + "]" + Hidden(sprite.transform, sprite.enabled));
 		foreach(MeshRenderer mesh in go.GetComponentsInChildren<MeshRenderer>(true))
-			Host.Say("  " + Label(go, mesh.transform) + " [mesh]" + Hidden(mesh.transform, mesh.enabled));
+			if(mesh.GetComponent<tk2dTextMesh>() == null)
+				Host.Say("  " + Label(go, mesh.transform) + " [mesh]" + Hidden(mesh.transform, mesh.enabled));
 		foreach(tk2dUIScrollbar bar in go.GetComponentsInChildren<tk2dUIScrollbar>(true))
 			Host.Say("  " + Label(go, bar.transform) + " at " + bar.Value.ToString("0.00", CultureInfo.InvariantCulture) + Hidden(bar.transform, true));
 		foreach(WhiteCat.PathDriver driver in go.GetComponentsInChildren<WhiteCat.PathDriver>(true))
