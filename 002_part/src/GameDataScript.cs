@@ -19,13 +19,7 @@ public static class GameDataScript
 	private static bool musicOn = true;
 
 	public static bool isSoundOn {
-		get {
-			if(!soundLoaded) {
-				soundOn = PlayerPrefs.GetInt("isSoundOn", 1) == 1;
-				soundLoaded = true;
-			}
-			return soundOn;
-		}
+		get { return loadOnce("isSoundOn", ref soundLoaded, ref soundOn); }
 		set {
 			soundOn = value;
 			soundLoaded = true;
@@ -33,17 +27,20 @@ public static class GameDataScript
 	}
 
 	public static bool isMusicOn {
-		get {
-			if(!musicLoaded) {
-				musicOn = PlayerPrefs.GetInt("isMusicOn", 1) == 1;
-				musicLoaded = true;
-			}
-			return musicOn;
-		}
+		get { return loadOnce("isMusicOn", ref musicLoaded, ref musicOn); }
 		set {
 			musicOn = value;
 			musicLoaded = true;
 		}
+	}
+
+	// The saved setting under key (1 on, 0 off), read on first use.
+	static bool loadOnce(string key, ref bool loaded, ref bool value) {
+		if(!loaded) {
+			value = PlayerPrefs.GetInt(key, 1) == 1;
+			loaded = true;
+		}
+		return value;
 	}
 
 	public static string getSelectedlanguage() {
