@@ -11,7 +11,6 @@ public class CallsTests : GameTest
 		Assert.Equal("GPv3:0:0", Progress(GameProgress.LoadFromDisk()));
 
 		GameProgress.FromString("GPv3:120:90000").SaveToDisk();
-		PlayerPrefs.Save();
 		Host.Reset();
 		GameProgress loaded = GameProgress.LoadFromDisk();
 		Assert.Equal("GPv3:120:90", Progress(GameProgress.FromBytes(loaded.ToBytes())));

@@ -30,16 +30,10 @@ public class MenuJobsTests : GameTest
 		return panel.activeInHierarchy && panel.transform.localScale.x > 0.99f;
 	}
 
-	static void Save(string key, string value)
-	{
-		PlayerPrefs.SetString(key, value);
-		PlayerPrefs.Save();
-	}
-
 	[Fact]
 	public void FirstStartPlaysIntroThenMenuAndBackFromDriveShowsMenuAtOnce()
 	{
-		Save("selectedLanguage", "portugues");
+		PlayerPrefs.SetString("selectedLanguage", "portugues");
 		Restart();
 		Run("wait 10");
 		Assert.False(Shown("button_FreeDrive"));
@@ -140,7 +134,6 @@ public class MenuJobsTests : GameTest
 	public void TrackDayShowsTrackDataTurnsPreviewOpensLeadersAndGoesToCars()
 	{
 		CarSetupData.saveTrackLapTime("Car_Camaro", "Track_2", 83.4f);
-		PlayerPrefs.Save();
 		Menu();
 		Run("tap button_Trackday", "wait 3");
 		Assert.Equal("trackday", GameDataScript.selectedGameMode);
@@ -208,12 +201,11 @@ public class MenuJobsTests : GameTest
 	[Fact]
 	public void UnlockDialogsShowNeedsBesidePlayerHasAndMetCarsAreOpen()
 	{
-		Save("Boxes_yellow", "1,2,3,4,5,6,7,8,9,10,11,12,13,14,15,16,17,18,19,20");
-		Save("Boxes_blue", "1,2,3,4,5");
+		PlayerPrefs.SetString("Boxes_yellow", "1,2,3,4,5,6,7,8,9,10,11,12,13,14,15,16,17,18,19,20");
+		PlayerPrefs.SetString("Boxes_blue", "1,2,3,4,5");
 		CarSetupData.saveCarMiles("Car_FerrariCalifornia", 1000.4f);
 		CarSetupData.saveCarMiles("Car_Peugeot_207", 3000);
 		CarSetupData.saveCarMiles("Car_AstonRapide", 3100);
-		PlayerPrefs.Save();
 		CarSelection();
 		Assert.False(Get<ButtonCarSelectPanel>("Content/Car_FordFiestaRS").isLocked);
 		Assert.False(Get<ButtonCarSelectPanel>("Content/Car_xEtype").isLocked);

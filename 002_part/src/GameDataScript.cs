@@ -50,7 +50,6 @@ public static class GameDataScript
 	public static void setSelectedlanguage(string language) {
 		selectedLanguage = language;
 		PlayerPrefs.SetString("selectedLanguage", language);
-		SavePlayerPrefsCommit();
 	}
 
 	public static string getSelectedUnit() {
@@ -61,7 +60,6 @@ public static class GameDataScript
 	public static void setSelectedUnit(string unit) {
 		selectedUnit = unit;
 		PlayerPrefs.SetString("selectedUnit", unit);
-		SavePlayerPrefsCommit();
 	}
 
 	public static bool getSoundsSetting() {
@@ -73,13 +71,11 @@ public static class GameDataScript
 	public static void setSoundsSetting(int value) {
 		isSoundOn = value == 1;
 		PlayerPrefs.SetInt("isSoundOn", value);
-		SavePlayerPrefsCommit();
 	}
 
 	public static void setMusicSetting(int value) {
 		isMusicOn = value == 1;
 		PlayerPrefs.SetInt("isMusicOn", value);
-		SavePlayerPrefsCommit();
 	}
 
 	// "button" or "tilt".
@@ -89,7 +85,6 @@ public static class GameDataScript
 
 	public static void setSteeringControl(string control) {
 		PlayerPrefs.SetString("steeringControl", control);
-		SavePlayerPrefsCommit();
 	}
 
 	// Set only by a no-ads purchase; ads show until then.
