@@ -57,9 +57,9 @@ public static class DriveScenes {
 
 	/// <summary>
 	/// Traffic: AI_CarManager on the root "Traffic" starts AI_Car_1 on Path_1 (a loop) and AI_Car_2
-	/// on Path_2 (open, it stops at the end); AI_Car_3 waits inactive until AddCar_1 asks for it;
-	/// PathChange_1 (end of Path_2) moves a car onto Path_1, PathChange_2 onto Path_3 driven backwards.
-	/// AI_Car_1 pulls a passive part "Trailer".
+	/// on Path_2 (open, it stops at the end); AI_Car_3 waits inactive until AddCar_1 asks for it at
+	/// 50 m on Path_3; PathChange_1 (end of Path_2) moves a car onto Path_1, PathChange_2 onto
+	/// Path_3 driven backwards. AI_Car_1 pulls a passive part "Trailer".
 	/// </summary>
 	static void Traffic()
 	{
@@ -83,6 +83,7 @@ public static class DriveScenes {
 
 		AI_addCar add = Trigger<AI_addCar>(traffic, "AddCar_1", new Vector3(30, 0, 75));
 		add.path = path3;
+		add.location = 50;
 		AiCarPathChange change1 = Trigger<AiCarPathChange>(traffic, "PathChange_1", new Vector3(-30, 0, 300));
 		change1.path = path1;
 		AiCarPathChange change2 = Trigger<AiCarPathChange>(traffic, "PathChange_2", new Vector3(120, 0, 75));

@@ -67,6 +67,12 @@ public class DriveJobsTests : GameTest
 		Assert.Equal("RWD", Text("CarType"));
 		Assert.Equal(11.3f, CarSetupData.carTotalMiles, 2);
 		Assert.Equal("7mi", Text("Range"));
+
+		// A car without a sound component: the gear comes from its controls, the distance still adds up.
+		Get<CarMain>("MAIN").m_CarSound = null;
+		Run("drive 0 0 10 0 0.1 2000", "wait 0.1");
+		Assert.Equal(Commands.Car().GetComponent<CarControl>().getGear(), Text("Gear"));
+		Assert.Equal("8mi", Text("Range"));
 	}
 
 	[Fact]
@@ -151,6 +157,13 @@ public class DriveJobsTests : GameTest
 		Assert.Equal(new Vector3(0, 0, 150), CarSetupData.getLastResetPoint());
 		Assert.Equal(1, CarSetupData.getTotalBoxes("Red"));
 		Assert.InRange(CarSetupData.getCarMiles("Car_Peugeot_207"), 0.6f, 0.7f);
+
+		// Quitting from the pause menu of a drive without a loading screen.
+		Drive("Track_1");
+		Object.Destroy(Find("LoadingScreen"));
+		Run("tap button_Pause", "wait 2", "tap button_Quit", "wait 2");
+		Assert.False(GameDataScript.isGamePaused);
+		Assert.Equal("menu music", Get<AudioSource>("MusicManager").clip.name);
 	}
 
 	[Fact]
@@ -264,7 +277,9 @@ public class DriveJobsTests : GameTest
 		Assert.True(car2.isRunning);
 
 		Assert.False(car3.gameObject.activeSelf);
-		Run("enter AddCar_1 AI_Car_1", "wait 1");
+		Run("enter AddCar_1 AI_Car_1");
+		Assert.Equal(50, car3.carDriver.location, 0);
+		Run("wait 1");
 		Assert.True(car3.gameObject.activeSelf && car3.isRunning);
 		Assert.Equal("Path_3", car3.carDriver.path.name);
 	}

@@ -21,6 +21,7 @@ public abstract class GameTest : IDisposable
 	}
 
 	readonly string prefsFile = Path.Combine(Path.GetTempPath(), "prefs_" + Guid.NewGuid().ToString("N") + ".txt");
+	readonly CultureInfo culture = CultureInfo.CurrentCulture;
 
 	protected GameTest()
 	{
@@ -32,6 +33,7 @@ public abstract class GameTest : IDisposable
 	{
 		Host.Reset();
 		File.Delete(prefsFile);
+		CultureInfo.CurrentCulture = culture;
 	}
 
 	/// <summary>A fresh start of the game: the engine is cleared and the menu scene loads.</summary>

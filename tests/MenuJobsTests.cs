@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -307,10 +308,14 @@ public class MenuJobsTests : GameTest
 		Assert.Equal(0.3f, init.WheelFR.suspensionDistance, 3);
 		Assert.Equal(34000f, init.WheelRR.suspensionSpring.spring);
 
+		// On a device whose locale writes decimals with a comma.
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
 		Run("tap button_Setup", "wait 3", "tap button_Reset");
 		Assert.Equal("0.15,35000,500,0,0.15,35000,500,0,0.5", CarSetupData.getCarSettings("Car_Peugeot_207"));
 		Run("tap button_Front", "tap panelSusHeight/button_Decrease", "tap button_SetupBack", "wait 3");
 		Assert.StartsWith("0.14,", CarSetupData.getCarSettings("Car_Peugeot_207"));
+		Run("tap Car_Porsche911_WHITE", "tap Car_Peugeot_207");
+		Assert.Equal(0.14f, init.WheelFR.suspensionDistance, 3);
 	}
 
 	[Fact]

@@ -24,6 +24,12 @@ public class RulesTests : GameTest
 		Run("tap button_Front");
 		Assert.Equal(min, Values());
 		Assert.Equal(max, Push("Increase", 100));
+
+		// Wheels made with negative camber read back signed when the defaults load.
+		Get<CarSetupInit>("CarSetupInit").FWDcars[0].transform.Find("WheelFR").localRotation = Quaternion.Euler(0, 0, -3);
+		Run("tap button_Reset", "tap button_Front");
+		Assert.Equal(3, Values()[3]);
+		Assert.Equal(2, Push("Decrease", 1, "panelSusCamber")[3]);
 	}
 
 	[Fact]

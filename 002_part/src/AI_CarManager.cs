@@ -35,6 +35,7 @@ public class AI_CarManager : MonoBehaviour {
 			carCount++;
 			ai_cars[carCount].gameObject.SetActive(true);
 			ai_cars[carCount].carDriver.path = path;
+			ai_cars[carCount].carDriver.location = location;
 			ai_cars[carCount].isRunning = true;	
 		}
 	}

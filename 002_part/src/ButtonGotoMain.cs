@@ -58,7 +58,7 @@ public class ButtonGotoMain : MonoBehaviour {
 	void LateUpdate () {
 		
 		if(isTriggered){
-			if(loadingScreen != null && loadingScreen.isAnimationDone){
+			if(loadingScreen == null || loadingScreen.isAnimationDone){
 				SceneManagerMain.position = 1;
 				// Time scale is reset because pausing may have set it to zero.
 				Time.timeScale = 1f;
@@ -87,7 +87,7 @@ public class ButtonGotoMain : MonoBehaviour {
 	void Clicked (tk2dUIItem clickedUIItem) {
 		isTriggered = true;
 		
-		// Without a loading screen the scene loads at once, but isTriggered stays set.
+		// Without a loading screen the scene loads at once; LateUpdate finishes the return.
 		if(loadingScreen != null) {
 			loadingScreen.LoadingSetOnScreen();
 		} else {

@@ -58,20 +58,20 @@ public class ButtonSocials : MonoBehaviour {
 	}
 	
 	void showFacebookPage() {
-		// If the app URL opens quickly, the game loses focus, so this fallback check compares time
-		// elapsed since the level loaded.
-		float beforeTimeStamp = Time.timeSinceLevelLoad;
+		// If the app URL opens quickly, the game loses focus, so this fallback check compares real
+		// time elapsed; level time does not advance within one frame.
+		float beforeTimeStamp = Time.realtimeSinceStartup;
 		Application.OpenURL("fb://page/000000000000000");
 		// Within two seconds, the web page opens as a fallback as well.
-		if(Time.timeSinceLevelLoad - beforeTimeStamp <= 2.0f){
+		if(Time.realtimeSinceStartup - beforeTimeStamp <= 2.0f){
 			Application.OpenURL("https://social.example/racinggame-page");
 		}			
 	}
 
 	void showTwitterPage() {
-		float beforeTimeStamp = Time.timeSinceLevelLoad;
+		float beforeTimeStamp = Time.realtimeSinceStartup;
 		Application.OpenURL("twitter://user?user_id=0000000000");
-		if(Time.timeSinceLevelLoad - beforeTimeStamp <= 2.0f){
+		if(Time.realtimeSinceStartup - beforeTimeStamp <= 2.0f){
 			Application.OpenURL("https://social.example/studio-feed");
 		}
 		

@@ -93,14 +93,17 @@ public class CarHudUpdate : MonoBehaviour {
         }
         gearText.text = gear;
 
-        float CurMaxRPM = mainGo.m_CarSound.engineMaxRPM;
-        float enginerpm = mainGo.m_CarSound.engineRPM;
-        // Maps revolutions onto the gauge path; e.g. 3500 of 7000 gives a location of 1.65, and
-        // full revolutions give 3.3.
-        float RpmSpeed = (3.3f * enginerpm) / CurMaxRPM;
+        if (mainGo.m_CarSound)
+        {
+            float CurMaxRPM = mainGo.m_CarSound.engineMaxRPM;
+            float enginerpm = mainGo.m_CarSound.engineRPM;
+            // Maps revolutions onto the gauge path; e.g. 3500 of 7000 gives a location of 1.65, and
+            // full revolutions give 3.3.
+            float RpmSpeed = (3.3f * enginerpm) / CurMaxRPM;
 
-        maxRPMText.text = string.Format("{0:0.}", CurMaxRPM);
-        rpmMark.location = RpmSpeed;
+            maxRPMText.text = string.Format("{0:0.}", CurMaxRPM);
+            rpmMark.location = RpmSpeed;
+        }
 
         if(mainGo.m_CarSettings.tractionAxle == 0)
         {

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 
 /// <summary>
 /// Spawns the selected car under this holder, applies its saved tuning and places it in the city;
@@ -136,9 +137,11 @@ public class CarSetupInit : MonoBehaviour {
 		WheelRR = carControl.WheelRR.gameObject.GetComponent<WheelCollider>();
 		
 		// Read from the right wheels: the left wheels are mirrored with the opposite sign, so
-		// these hold the signed camber.
+		// these hold the signed camber once angles above 270 are turned back to negatives.
 		camberFrontAngle = WheelFR.transform.localRotation.eulerAngles.z;
 		camberRearAngle = WheelRR.transform.localRotation.eulerAngles.z;
+		if(camberFrontAngle > 270) camberFrontAngle -= 360;
+		if(camberRearAngle > 270) camberRearAngle -= 360;
 		
 		// Reset to the middle of the scrollbar; saved settings below overwrite it.
 		scrollGearRatioValue = 0.5f;
@@ -727,9 +730,9 @@ public class CarSetupInit : MonoBehaviour {
 		
 		String _carSettings = String.Empty;
 		
-		_carSettings += WheelFR.suspensionDistance.ToString();
-		_carSettings += "," + WheelFR.suspensionSpring.spring.ToString();
-		_carSettings += "," + WheelFR.suspensionSpring.damper.ToString();
+		_carSettings += WheelFR.suspensionDistance.ToString(CultureInfo.InvariantCulture);
+		_carSettings += "," + WheelFR.suspensionSpring.spring.ToString(CultureInfo.InvariantCulture);
+		_carSettings += "," + WheelFR.suspensionSpring.damper.ToString(CultureInfo.InvariantCulture);
 		
 		float camberF = WheelFR.transform.localRotation.eulerAngles.z;
 		
@@ -740,11 +743,11 @@ public class CarSetupInit : MonoBehaviour {
 			camberF = (360 - camberF) * -1;
 		}
 		
-		_carSettings += "," + camberF.ToString();
+		_carSettings += "," + camberF.ToString(CultureInfo.InvariantCulture);
 			
-		_carSettings += "," + WheelRR.suspensionDistance.ToString();
-		_carSettings += "," + WheelRR.suspensionSpring.spring.ToString();
-		_carSettings += "," + WheelRR.suspensionSpring.damper.ToString();
+		_carSettings += "," + WheelRR.suspensionDistance.ToString(CultureInfo.InvariantCulture);
+		_carSettings += "," + WheelRR.suspensionSpring.spring.ToString(CultureInfo.InvariantCulture);
+		_carSettings += "," + WheelRR.suspensionSpring.damper.ToString(CultureInfo.InvariantCulture);
 		
 		float camberR = WheelRR.transform.localRotation.eulerAngles.z;
 		
@@ -753,8 +756,8 @@ public class CarSetupInit : MonoBehaviour {
 			camberR = (360 - camberR) * -1;
 		}
 		
-		_carSettings += "," + camberR.ToString();
-		_carSettings += "," + scrollGearRatioValue.ToString();
+		_carSettings += "," + camberR.ToString(CultureInfo.InvariantCulture);
+		_carSettings += "," + scrollGearRatioValue.ToString(CultureInfo.InvariantCulture);
 		
 		
 		CarSetupData.saveCarSettings(selectedCar, _carSettings);
@@ -770,41 +773,41 @@ public class CarSetupInit : MonoBehaviour {
 		
 		String[] carSettings =  settings.Split(',');
 		
-		WheelFL.suspensionDistance = float.Parse(carSettings[0]);
-		WheelFR.suspensionDistance = float.Parse(carSettings[0]);
+		WheelFL.suspensionDistance = float.Parse(carSettings[0], CultureInfo.InvariantCulture);
+		WheelFR.suspensionDistance = float.Parse(carSettings[0], CultureInfo.InvariantCulture);
 		
 		JointSpring _suspensionSpring = new JointSpring();
 		
-		_suspensionSpring.spring = float.Parse(carSettings[1]);
-		_suspensionSpring.damper = float.Parse(carSettings[2]);
+		_suspensionSpring.spring = float.Parse(carSettings[1], CultureInfo.InvariantCulture);
+		_suspensionSpring.damper = float.Parse(carSettings[2], CultureInfo.InvariantCulture);
 		_suspensionSpring.targetPosition = 0;
 		
 		WheelFL.suspensionSpring = _suspensionSpring;
 		WheelFR.suspensionSpring = _suspensionSpring;
 		
-		camberFrontAngle = float.Parse(carSettings[3]);
+		camberFrontAngle = float.Parse(carSettings[3], CultureInfo.InvariantCulture);
 		
 		WheelFL.transform.localRotation = Quaternion.Euler(0, 0, -camberFrontAngle);
 		WheelFR.transform.localRotation = Quaternion.Euler(0, 0, camberFrontAngle);
 		
-		WheelRL.suspensionDistance = float.Parse(carSettings[4]);
-		WheelRR.suspensionDistance = float.Parse(carSettings[4]);
+		WheelRL.suspensionDistance = float.Parse(carSettings[4], CultureInfo.InvariantCulture);
+		WheelRR.suspensionDistance = float.Parse(carSettings[4], CultureInfo.InvariantCulture);
 		
 		JointSpring _suspensionSpring2 = new JointSpring();
 		
-		_suspensionSpring2.spring = float.Parse(carSettings[5]);
-		_suspensionSpring2.damper = float.Parse(carSettings[6]);
+		_suspensionSpring2.spring = float.Parse(carSettings[5], CultureInfo.InvariantCulture);
+		_suspensionSpring2.damper = float.Parse(carSettings[6], CultureInfo.InvariantCulture);
 		_suspensionSpring2.targetPosition = 0;
 		
 		WheelRL.suspensionSpring = _suspensionSpring2;
 		WheelRR.suspensionSpring = _suspensionSpring2;
 		
-		camberRearAngle = float.Parse(carSettings[7]);
+		camberRearAngle = float.Parse(carSettings[7], CultureInfo.InvariantCulture);
 		
 		WheelRL.transform.localRotation = Quaternion.Euler(0, 0, -camberRearAngle);
 		WheelRR.transform.localRotation = Quaternion.Euler(0, 0, camberRearAngle);
 		
-		scrollGearRatioValue = float.Parse(carSettings[8]);
+		scrollGearRatioValue = float.Parse(carSettings[8], CultureInfo.InvariantCulture);
 		// Gear ratio is applied on top of the car's current values, so each call shifts them
 		// again.
 		SetGearRatio(scrollGearRatioValue);

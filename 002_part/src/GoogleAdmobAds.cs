@@ -157,7 +157,7 @@ public class GoogleAdmobAds : MonoBehaviour
 						string adUnitId = "unused";
 		#endif
 
-		rectangleView = new BannerView(adUnitId, AdSize.Banner, AdPosition.TopRight);
+		rectangleView = new BannerView(adUnitId, AdSize.MediumRectangle, AdPosition.TopRight);
 		
 		// Register for ad events.
 		rectangleView.OnAdLoaded += HandleAdLoaded;
@@ -267,6 +267,7 @@ public class GoogleAdmobAds : MonoBehaviour
 	public void HandleInterstitialClosed(object sender, EventArgs args)
 	{
 		MonoBehaviour.print("HandleInterstitialClosed event received");
+		interstitial.Destroy();
 		RequestInterstitial();
 		
 		AudioListener.pause = false;

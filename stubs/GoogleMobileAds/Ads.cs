@@ -8,6 +8,7 @@ namespace GoogleMobileAds.Api {
 
 	public class AdSize {
 		public static readonly AdSize Banner = new AdSize();
+		public static readonly AdSize MediumRectangle = new AdSize();
 	}
 
 	public enum AdPosition { TopLeft, TopRight }
@@ -79,6 +80,10 @@ namespace GoogleMobileAds.Api {
 		}
 
 		public void Show() {
+		}
+
+		// Nothing native is held here to release.
+		public void Destroy() {
 		}
 	}
 }

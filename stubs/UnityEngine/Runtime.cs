@@ -12,6 +12,9 @@ namespace UnityEngine
 		public static float timeSinceLevelLoad { get; internal set; }
 		public static float fixedDeltaTime { get; set; } = 0.02f;
 		public static float unscaledDeltaTime { get; internal set; }
+		// Real time, as on a device: unlike the frame's times it moves on within a frame.
+		static readonly System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+		public static float realtimeSinceStartup { get { return (float)clock.Elapsed.TotalSeconds; } }
 	}
 
 	public static class Application
