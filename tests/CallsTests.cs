@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 23 and 24: the calls that run without a scene.</summary>
+/// <summary>The calls that run without a scene.</summary>
 public class CallsTests : GameTest
 {
 	[Fact]

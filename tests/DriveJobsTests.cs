@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 13 to 22: the drive scenes, MainCity and Track_1 to Track_4.</summary>
+/// <summary>The drive scenes, MainCity and Track_1 to Track_4: one test a job.</summary>
 public class DriveJobsTests : GameTest
 {
 	// A drive as the menu leaves it (mode, place and car chosen and saved), then the level loads
@@ -21,7 +21,7 @@ public class DriveJobsTests : GameTest
 	}
 
 	[Fact]
-	public void Job13_SpawnsSavedCarAndSetupAtResetPointThenStarts()
+	public void SpawnsSavedCarAndSetupAtResetPointThenStarts()
 	{
 		Restart();
 		CarSetupData.saveCarSettings("Car_Porsche911_WHITE", "0.2,40000,600,-3,0.25,45000,700,2,0.5");
@@ -52,7 +52,7 @@ public class DriveJobsTests : GameTest
 	}
 
 	[Fact]
-	public void Job14_HudShowsSpeedGearRevsDriveTypeAndMileage()
+	public void HudShowsSpeedGearRevsDriveTypeAndMileage()
 	{
 		GameDataScript.setSelectedUnit("mph");
 		CarSetupData.saveCarMiles("Car_Porsche911_WHITE", 10);
@@ -76,7 +76,7 @@ public class DriveJobsTests : GameTest
 	}
 
 	[Fact]
-	public void Job15_ControlsTurnZonesTiltAndKeysIntoCarInputs()
+	public void ControlsTurnZonesTiltAndKeysIntoCarInputs()
 	{
 		GameDataScript.setSteeringControl("tilt");
 		CarControl car = Drive("MainCity");
@@ -100,7 +100,7 @@ public class DriveJobsTests : GameTest
 	}
 
 	[Fact]
-	public void Job16_DriveButtonsCycleCameraSwitchTcCarAndReset()
+	public void DriveButtonsCycleCameraSwitchTcCarAndReset()
 	{
 		// The HUD shows before CarMain has the car: a tap then changes nothing.
 		Run("load MainCity", "wait 2.2", "tap button_TC", "wait 3");
@@ -132,7 +132,7 @@ public class DriveJobsTests : GameTest
 	}
 
 	[Fact]
-	public void Job17_PauseSavesResumesRestartsAndQuits()
+	public void PauseSavesResumesRestartsAndQuits()
 	{
 		Drive("MainCity");
 		Pass("ResetPoint2");
@@ -167,7 +167,7 @@ public class DriveJobsTests : GameTest
 	}
 
 	[Fact]
-	public void Job18_LapTimingSavesBestLapCatchesCutsAndWrongWay()
+	public void LapTimingSavesBestLapCatchesCutsAndWrongWay()
 	{
 		Drive("Track_1");
 		Pass("ResetPoint1", 0, true);
@@ -192,7 +192,7 @@ public class DriveJobsTests : GameTest
 	}
 
 	[Fact]
-	public void Job19_BoxesBreakAndStayTakenBreakablesPushAndExplode()
+	public void BoxesBreakAndStayTakenBreakablesPushAndExplode()
 	{
 		CarControl car = Drive("MainCity");
 		Run("drive 0 0 10", "hit Box_Yellow_3");
@@ -220,7 +220,7 @@ public class DriveJobsTests : GameTest
 	}
 
 	[Fact]
-	public void Job20_AchievementsForCarsMileageAndHighestJump()
+	public void AchievementsForCarsMileageAndHighestJump()
 	{
 		CarSetupData.saveCarMiles("Car_Peugeot_207", 14999.9f);
 		CarControl car = Drive("MainCity");
@@ -247,7 +247,7 @@ public class DriveJobsTests : GameTest
 	}
 
 	[Fact]
-	public void Job21_TrafficRunsItsPathsStopsOnHitAndRestarts()
+	public void TrafficRunsItsPathsStopsOnHitAndRestarts()
 	{
 		Drive("MainCity");
 		AI_Car car1 = Get<AI_Car>("AI_Car_1"), car2 = Get<AI_Car>("AI_Car_2"), car3 = Find("AI_Car_3").GetComponent<AI_Car>();
@@ -285,7 +285,7 @@ public class DriveJobsTests : GameTest
 	}
 
 	[Fact]
-	public void Job22_FarObjectsHiddenNearOnesShown()
+	public void FarObjectsHiddenNearOnesShown()
 	{
 		Drive("MainCity");
 		Run("show Building_1", "show Building_2", "show Trees_1");

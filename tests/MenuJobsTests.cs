@@ -2,7 +2,7 @@ using System.Globalization;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 12: the menu scene (MainScene), each run from its tap or frames.</summary>
+/// <summary>The menu scene (MainScene): one test a job, each run from its tap or frames.</summary>
 public class MenuJobsTests : GameTest
 {
 	// A fresh start, through the intro, to the main menu.
