@@ -75,23 +75,23 @@ public class ButtonLanguageSelection : MonoBehaviour
     string SetLanguage()
     {
         // Defaults to english when the object name contains none of the four keys.
-        string selectedCarName = "english";
+        string selectedLanguage = "english";
         
         if (name.Contains("english"))
         {
-            selectedCarName = "english";
+            selectedLanguage = "english";
         }
         else if (name.Contains("russian"))
         {
-            selectedCarName = "russian";
+            selectedLanguage = "russian";
         }
         else if(name.Contains("japanese"))
         {
-            selectedCarName = "japanese";
+            selectedLanguage = "japanese";
         }
         else if (name.Contains("portugues"))
         {
-            selectedCarName = "portugues";
+            selectedLanguage = "portugues";
         }
 
 
@@ -102,7 +102,7 @@ public class ButtonLanguageSelection : MonoBehaviour
         selectionGraphic.transform.localPosition = new Vector3(0, 0, 0);
         selectionGraphic.transform.localScale = new Vector3(1, 1, 1);
 
-        return selectedCarName;
+        return selectedLanguage;
     }
 
     void Clicked(tk2dUIItem clickedUIItem)

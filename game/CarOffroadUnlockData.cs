@@ -53,29 +53,29 @@ public class CarOffroadUnlockData : MonoBehaviour
     /// </summary>
     public static int[] GetOffroadCarUnlockCondition(string carName)
     {
-        int[] carPrice = new int[2];
+        int[] carCondition = new int[2];
 
         if(carName.Equals("Car_yBajaBeetle"))
         {
-            carPrice[0] = 25;
-            carPrice[1] = 20;
+            carCondition[0] = 25;
+            carCondition[1] = 20;
         }
         else if(carName.Equals("Car_yHummer1"))
         {
-            carPrice[0] = 50;
-            carPrice[1] = 40;
+            carCondition[0] = 50;
+            carCondition[1] = 40;
         }
         else if(carName.Equals("Car_yMaximusTruck"))
         {
-            carPrice[0] = 75;
-            carPrice[1] = 70;
+            carCondition[0] = 75;
+            carCondition[1] = 70;
         }
         else if(carName.Equals("Car_yVantage77"))
         {
-            carPrice[0] = 100;
-            carPrice[1] = 100;
+            carCondition[0] = 100;
+            carCondition[1] = 100;
         }
 
-        return carPrice;
+        return carCondition;
     }
 }

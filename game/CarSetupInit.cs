@@ -506,11 +506,11 @@ public class CarSetupInit : MonoBehaviour {
 		
 		if(ButtonSusFrontRear.isFrontSelected){
 			
-			float _suspensionSpring = WheelFL.suspensionSpring.damper / 10;
+			float _suspensionDamper = WheelFL.suspensionSpring.damper / 10;
 			
-			if(_suspensionSpring >= 95)
+			if(_suspensionDamper >= 95)
 			{
-				return _suspensionSpring;
+				return _suspensionDamper;
 			}else{
 				suspensionSpring.spring   			= WheelFL.suspensionSpring.spring;
 				suspensionSpring.damper   			= WheelFL.suspensionSpring.damper + increment;
@@ -519,11 +519,11 @@ public class CarSetupInit : MonoBehaviour {
 		}
 		else{
 			
-			float _suspensionSpring = WheelRL.suspensionSpring.damper / 10;
+			float _suspensionDamper = WheelRL.suspensionSpring.damper / 10;
 			
-			if(_suspensionSpring >= 95)
+			if(_suspensionDamper >= 95)
 			{
-				return _suspensionSpring;
+				return _suspensionDamper;
 			}else{
 				suspensionSpring.spring   			= WheelRL.suspensionSpring.spring;
 				suspensionSpring.damper   			= WheelRL.suspensionSpring.damper + increment;
@@ -542,12 +542,12 @@ public class CarSetupInit : MonoBehaviour {
 		
 		if(ButtonSusFrontRear.isFrontSelected){
 			
-			float _suspensionSpring = WheelFL.suspensionSpring.damper / 10;
+			float _suspensionDamper = WheelFL.suspensionSpring.damper / 10;
 			
 			// Stops at zero; from 50 raw the step lands exactly on 0.
-			if(_suspensionSpring <= 0)
+			if(_suspensionDamper <= 0)
 			{
-				return _suspensionSpring;
+				return _suspensionDamper;
 			}else{
 				suspensionSpring.spring   			= WheelFL.suspensionSpring.spring;
 				suspensionSpring.damper   			= WheelFL.suspensionSpring.damper - decrement;
@@ -556,11 +556,11 @@ public class CarSetupInit : MonoBehaviour {
 		}
 		else{
 			
-			float _suspensionSpring = WheelRL.suspensionSpring.damper / 10;
+			float _suspensionDamper = WheelRL.suspensionSpring.damper / 10;
 			
-			if(_suspensionSpring <= 0)
+			if(_suspensionDamper <= 0)
 			{
-				return _suspensionSpring;
+				return _suspensionDamper;
 			}else{
 				suspensionSpring.spring   			= WheelRL.suspensionSpring.spring;
 				suspensionSpring.damper   			= WheelRL.suspensionSpring.damper - decrement;

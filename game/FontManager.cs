@@ -96,25 +96,25 @@ public class FontManager : MonoBehaviour
     public Vector3 GetFontTransform(string language)
     {
         // An unknown language gets the origin. Only english is shifted, by -0.43 on y.
-        Vector3 fontScale = Vector3.zero;
+        Vector3 fontPosition = Vector3.zero;
         if (language.Equals("english"))
         {
-            fontScale = new Vector3(0, -0.43f, 0);
+            fontPosition = new Vector3(0, -0.43f, 0);
         }
         else if (language.Equals("russian"))
         {
-            fontScale = new Vector3(0, 0.0f, 0);
+            fontPosition = new Vector3(0, 0.0f, 0);
         }
         else if (language.Equals("japanese"))
         {
-            fontScale = new Vector3(0, 0.0f, 0);
+            fontPosition = new Vector3(0, 0.0f, 0);
         }
         else if (language.Equals("portugues"))
         {
-            fontScale = new Vector3(0, 0.0f, 0);
+            fontPosition = new Vector3(0, 0.0f, 0);
         }
 
-        return fontScale;
+        return fontPosition;
     }
 
     public Vector3 GetFontScale(string language)
