@@ -64,9 +64,7 @@ public static class SecurePlayerPrefs
     {
         // Create secure key.
         string secureKey = GenerateMD5(key);
-        bool haveIt = PlayerPrefs.HasKey(secureKey);
-
-        return haveIt;
+        return PlayerPrefs.HasKey(secureKey);
     }
 
     static string GenerateMD5(string text)
