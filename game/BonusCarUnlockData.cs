@@ -74,8 +74,8 @@ public class BonusCarUnlockData : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Each bonus car needs 3000 km in each of two named cars. For any other name carsDriven stays
-	/// null.
+	/// Each bonus car needs 3000 km in each of two named cars. For any other name the carsDriven
+	/// entries stay null.
 	/// </summary>
 	public static CarMilageData GetCarUnlockCondition(String carName){
 		

@@ -243,7 +243,7 @@ public class CarScreenControls : MonoBehaviour {
         float sqrVelocity = fVelocity * fVelocity;
         lVelocity *= lVelocity;
         
-        //get car speed in magnitude
+        //get car rotation speed in magnitude
         float magVelocity = carSelected.rigidbody.angularVelocity.magnitude;
         float motorInput = 0.0f;
         float brakeInput = 0.0f;
@@ -404,7 +404,7 @@ public class CarScreenControls : MonoBehaviour {
 		float sqrVelocity = fVelocity*fVelocity;
 		lVelocity *= lVelocity;
 		
-		//get car speed in magnitude
+		//get car rotation speed in magnitude
 		float magVelocity = mainControl.rigidbody.angularVelocity.magnitude;
 		float motorInput = 0.0f;
 		float brakeInput = 0.0f;

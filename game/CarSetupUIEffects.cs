@@ -51,8 +51,8 @@ public class CarSetupUIEffects : MonoBehaviour {
 
     void Start()
     {
-        // Parks every element at local x -35 on the first frame; the time of 0 makes the move
-        // immediate, so the UI starts hidden with isOnScreen false.
+        // Parks every element at local x -35 on the first frame (Lines over 0.1 s); the time of 0
+        // makes the move immediate, so the UI starts hidden with isOnScreen false.
         moveOutAnimation(buttonDone, -35, 0, false);
         moveOutAnimation(butonReset, -35, 0, false);
         moveOutAnimation(butonFront, -35, 0, false);
