@@ -120,8 +120,8 @@ public class CarHudUpdate : MonoBehaviour {
         // once a forward gear returns.
         if (!gear.Equals("R"))
         {
-            // Scaled by 1.3 as the speed is, and /1000 turns metres into kilometres; e.g. 100 m adds
-            // 0.13.
+            // Scaled by 1.3 as the speed is, and /1000 turns metres into kilometres; e.g. 100 m
+            // adds 0.13.
             CarSetupData.carTotalMiles += Vector3.Distance(carControl.gameObject.transform.position, lastcarPosition) * 1.3f / 1000;
             totalMilesDisplay = CarSetupData.carTotalMiles;
         
